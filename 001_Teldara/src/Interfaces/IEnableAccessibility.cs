@@ -1,0 +1,11 @@
+namespace Teldara.Interfaces
+{
+    public interface IEnableAccessibility
+    {
+
+        /// <summary>
+        /// Asks the platform to enable an accessibility service.
+        /// </summary>
+        void Enable_Service();
+    }
+}

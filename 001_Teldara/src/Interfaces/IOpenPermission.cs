@@ -1,0 +1,10 @@
+namespace Teldara.Interfaces
+{
+    public interface IOpenPermission
+    {
+        /// <summary>
+        /// Opens a platform permission screen.
+        /// </summary>
+        void Open();
+    }
+}
