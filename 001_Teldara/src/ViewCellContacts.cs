@@ -1,6 +1,6 @@
 using Xamarin.Forms;
 
-namespace Teldara
+namespace Teldara.ViewCells
 {
 	/// <summary>
 	/// List cell that shows a country name above its dialing code, bound to the item's "pays" and

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using Teldara.DB;
 using Teldara.Interfaces;
-using Teldara.Models;
 using Teldara.Pages;
 using Rg.Plugins.Popup.Extensions;
 using Xamarin.Forms;

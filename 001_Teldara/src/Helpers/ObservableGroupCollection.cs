@@ -1,4 +1,5 @@
 using System.Collections.ObjectModel;
+using System.Linq;
 
 namespace Teldara.Helpers
 {
@@ -8,6 +9,11 @@ namespace Teldara.Helpers
     public class ObservableGroupCollection<S, T> : ObservableCollection<T>
     {
         readonly S _key;
+
+        public ObservableGroupCollection(IGrouping<S, T> group) : base(group)
+        {
+            _key = group.Key;
+        }
 
         public S Key
         {

@@ -246,7 +246,7 @@ namespace Teldara.Pages
                     UserDialogs.Instance.ShowLoading("Modification de votre mot de passe en cours ...");
                     string password = DependencyService.Get<IHashCheck>(DependencyFetchTarget.GlobalInstance).Checking(myentry_old_password.Text);
                     BackEnd back = new BackEnd();
-                    ClientResult api = await back.GetClientDetails();
+                    Client api = await back.GetClientDetails();
                     if (api.password != password)
                     {
                         UserDialogs.Instance.HideLoading();

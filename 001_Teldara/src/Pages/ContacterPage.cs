@@ -5,7 +5,6 @@ using Rg.Plugins.Popup.Services;
 using Xamarin.Forms;
 using Teldara.DB;
 using Teldara.Utils;
-using Teldara.Views;
 using Plugin.Connectivity;
 using Plugin.Share;
 using Plugin.Share.Abstractions;

@@ -9,7 +9,6 @@ using Plugin.Share;
 using Plugin.Share.Abstractions;
 
 using Teldara.Utils;
-using Teldara.Models;
 using Teldara.DB;
 
 using Acr.UserDialogs;

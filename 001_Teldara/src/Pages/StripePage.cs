@@ -6,7 +6,6 @@ using Plugin.GoogleAnalytics;
 using Plugin.Connectivity;
 
 using Teldara.Utils;
-using Teldara.Models;
 using Teldara.Pages;
 
 
