@@ -330,7 +330,7 @@ namespace Com.Stripe.Android {
 		public static global::Com.Stripe.Android.CustomerSession Instance {
 			// The Java side holds the single session. It is valid only after InitCustomerSession,
 			// since what getInstance does before that is decided on the Java side.
-			[Register ("getInstance", "()Lcom/stripe/android/CustomerSession;", "GetGetInstanceHandler")]
+			[Register ("getInstance", "()Lcom/stripe/android/CustomerSession;", "")]
 			get {
 				if (id_getInstance == IntPtr.Zero)
 					id_getInstance = JNIEnv.GetStaticMethodID (class_ref, "getInstance", "()Lcom/stripe/android/CustomerSession;");

@@ -225,7 +225,6 @@ namespace Com.Stripe.Android {
 				return cb_annotationType;
 			}
 
-			[global::System.Runtime.InteropServices.UnmanagedFunctionPointerAttribute (global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
 			static IntPtr n_AnnotationType (IntPtr jnienv, IntPtr native__this)
 			{
 				// DoNotTransfer is used because the runtime owns native__this during the callback;
@@ -254,7 +253,6 @@ namespace Com.Stripe.Android {
 				return cb_equals_Ljava_lang_Object_;
 			}
 
-			[global::System.Runtime.InteropServices.UnmanagedFunctionPointerAttribute (global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
 			static bool n_Equals_Ljava_lang_Object_ (IntPtr jnienv, IntPtr native__this, IntPtr native_obj)
 			{
 				global::Com.Stripe.Android.RequestOptions.IRequestType __this = global::Java.Lang.Object.GetObject<global::Com.Stripe.Android.RequestOptions.IRequestType> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
@@ -284,7 +282,6 @@ namespace Com.Stripe.Android {
 				return cb_hashCode;
 			}
 
-			[global::System.Runtime.InteropServices.UnmanagedFunctionPointerAttribute (global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
 			static int n_GetHashCode (IntPtr jnienv, IntPtr native__this)
 			{
 				global::Com.Stripe.Android.RequestOptions.IRequestType __this = global::Java.Lang.Object.GetObject<global::Com.Stripe.Android.RequestOptions.IRequestType> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
@@ -314,7 +311,6 @@ namespace Com.Stripe.Android {
 				return cb_toString;
 			}
 
-			[global::System.Runtime.InteropServices.UnmanagedFunctionPointerAttribute (global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
 			static IntPtr n_ToString (IntPtr jnienv, IntPtr native__this)
 			{
 				global::Com.Stripe.Android.RequestOptions.IRequestType __this = global::Java.Lang.Object.GetObject<global::Com.Stripe.Android.RequestOptions.IRequestType> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);

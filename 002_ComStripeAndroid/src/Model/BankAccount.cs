@@ -108,7 +108,7 @@ namespace Com.Stripe.Android.Model {
 		/// checks it before it is passed to Java.
 		/// </summary>
 		[Register (".ctor", "(Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;)V", "")]
-		unsafe public BankAccount (string accountHolderName, [Android.Runtime.StringDef (Type="Com.Stripe.Android.Model.BankAccount", Fields=new string[] { "TypeCompany", "TypeIndividual" })] string accountHolderType, string bankName, string countryCode, string currency, string fingerprint, string last4, string routingNumber) : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+		unsafe public BankAccount (string accountHolderName, [global::Android.Runtime.StringDef (Type="Com.Stripe.Android.Model.BankAccount", Fields=new string[] { "TypeCompany", "TypeIndividual" })] string accountHolderType, string bankName, string countryCode, string currency, string fingerprint, string last4, string routingNumber) : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
 			if (Handle != IntPtr.Zero)
 				return;

@@ -1,0 +1,11 @@
+// Stands in for the payment SDK's Java side: defines its classes in the stand-in JVM by Java name.
+namespace Android.Runtime.Sdk
+{
+	static class PaymentSdk
+	{
+		public static void Define ()
+		{
+			CustomerSession.Define ();
+		}
+	}
+}
