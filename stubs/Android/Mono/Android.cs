@@ -224,7 +224,7 @@ namespace Android.Widget
 
 		/// <summary>The text shown; setting it is what typing into the field does.</summary>
 		public string Text {
-			get => Java.Lang.Object.Text (JNIEnv.CallObjectMethod (Handle, JNIEnv.GetMethodID (Class, "getText", "()Ljava/lang/CharSequence;")), true);
+			get => Java.Lang.Object.JavaText (JNIEnv.CallObjectMethod (Handle, JNIEnv.GetMethodID (Class, "getText", "()Ljava/lang/CharSequence;")), true);
 			set {
 				var native_value = JNIEnv.NewString (value);
 				try {

@@ -56,10 +56,10 @@ namespace Java.Lang
 		public static T GetObject<T> (IntPtr jnienv, IntPtr handle, JniHandleOwnership transfer) where T : class, IJavaObject
 			=> (T) JavaPeers.GetObject (handle, transfer, typeof (T));
 
-		public override string ToString () => Text (handle);
+		public override string ToString () => JavaText (handle);
 
 		/// <summary>The Java object's toString; a local reference given here is deleted.</summary>
-		internal static string Text (IntPtr handle, bool local = false)
+		internal static string JavaText (IntPtr handle, bool local = false)
 		{
 			if (handle == IntPtr.Zero)
 				return null;
@@ -108,7 +108,7 @@ namespace Java.Lang
 			}
 		}
 
-		public override string ToString () => Object.Text (handle);
+		public override string ToString () => Object.JavaText (handle);
 
 		public void Dispose ()
 		{

@@ -5,6 +5,7 @@ namespace Android.Runtime.Sdk
 	{
 		public static void Define ()
 		{
+			Exceptions.Define ();
 			CustomerSession.Define ();
 		}
 	}
