@@ -36,7 +36,7 @@ namespace Teldara.DB
         public async Task<string> GetLink()
         {
             HttpClient httpClient = new HttpClient();
-            Stream stream = await httpClient.GetStreamAsync("https://www.config-host.example/vanilla_v2");
+            Stream stream = await httpClient.GetStreamAsync(Settings.ConfigLink);
             // The platform must register an ICrypt implementation with DependencyService;
             // otherwise Get returns null and this line throws.
             return DependencyService.Get<ICrypt>().Contains_Decrypt(stream);

@@ -272,5 +272,26 @@ namespace Teldara.Helpers {
                 AppSettings.AddOrUpdateValue("Temp2", value);
             }
         }
+
+        public static string ConfigLink {
+            get {
+                // The address whose payload names the service; the phone's start may point it
+                // elsewhere.
+                return AppSettings.GetValueOrDefault("ConfigLink", "https://www.config-host.example/vanilla_v2");
+            }
+            set {
+                AppSettings.AddOrUpdateValue("ConfigLink", value);
+            }
+        }
+
+        public static string CountryLink {
+            get {
+                // The host serving names.json and phone.json, the country lists.
+                return AppSettings.GetValueOrDefault("CountryLink", "http://country.io");
+            }
+            set {
+                AppSettings.AddOrUpdateValue("CountryLink", value);
+            }
+        }
     }
 }

@@ -1,0 +1,41 @@
+using System.Linq;
+using Headless;
+using Teldara.Helpers;
+using Teldara.Server;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Teldara.Tests
+{
+    /// <summary>The app as a person starts it on the phone, pointed at the service of this test run.</summary>
+    static class TheApp
+    {
+        static StubServer server;
+
+        public static StubServer Server => server ?? (server = StubServer.StartAsync(0).GetAwaiter().GetResult());
+
+        /// <summary>Starts the app with the given connection state, as the Host does.</summary>
+        public static Phone Start(string connexion = "")
+        {
+            Settings.Connexion = connexion;
+            Settings.ConfigLink = Server.Address + "/vanilla_v2";
+            Settings.CountryLink = Server.Address;
+            return Host.Program.Start();
+        }
+
+        /// <summary>Runs a person's command, which must be one the screen takes, and returns the screen after it.</summary>
+        public static string Act(this Phone phone, string command)
+        {
+            Assert.Null(phone.Do(command));
+            return phone.Show();
+        }
+
+        /// <summary>The last code or password the service mailed to the address.</summary>
+        public static string Mailed(string email)
+        {
+            var mail = Server.Outbox.Last(m => m.StartsWith("MAIL " + email + ":"));
+            return mail.Substring(mail.LastIndexOf(": ") + 2);
+        }
+    }
+}
