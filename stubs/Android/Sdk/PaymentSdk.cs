@@ -7,6 +7,9 @@ namespace Android.Runtime.Sdk
 		{
 			Exceptions.Define ();
 			CustomerSession.Define ();
+			Models.Define ();
+			PaymentSession.Define ();
+			CardWidget.Define ();
 		}
 	}
 }
