@@ -19,7 +19,6 @@ namespace Headless
 
         public MainThread Main { get; }
         public Screen Screen { get; }
-        public TextWriter Output { get; set; } = Console.Out;
 
         /// <summary>The SIM cards: "country|operator code|number of SIMs".</summary>
         public string Sim { get; set; }
@@ -67,7 +66,7 @@ namespace Headless
         public void Print(string text)
         {
             lock (printing)
-                Output.WriteLine(text);
+                Console.Out.WriteLine(text);
         }
 
         /// <summary>What the screen shows now.</summary>

@@ -131,8 +131,8 @@ namespace Headless
                 foreach (var dialog in dialogs)
                 {
                     if (dialog.Alert != null)
-                        text.AppendLine($"ALERT {dialog.Alert.Title}: {dialog.Alert.Message} "
-                            + Buttons(dialog.Alert.Accept, dialog.Alert.Cancel));
+                        text.AppendLine(($"ALERT {dialog.Alert.Title}: {dialog.Alert.Message} "
+                            + Buttons(dialog.Alert.Accept, dialog.Alert.Cancel)).Replace("\n", "\n  "));
                     else
                         text.AppendLine($"SHEET {dialog.Sheet.Title} "
                             + Buttons(dialog.Sheet.Buttons.Concat(new[] { dialog.Sheet.Destruction, dialog.Sheet.Cancel }).ToArray()));
@@ -229,6 +229,8 @@ namespace Headless
         void AddInput(InputView input, string placeholder, bool password, Action completed, string indent, bool hidden)
         {
             var shownText = password ? new string('•', (input.Text ?? "").Length) : input.Text;
+            if (string.IsNullOrEmpty(placeholder))
+                placeholder = "#" + (items.Count(i => i.Fill != null || i.Enter != null) + 1);
             items.Add(new Item
             {
                 Text = placeholder, Hidden = hidden,
