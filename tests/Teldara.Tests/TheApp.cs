@@ -1,5 +1,7 @@
+using System;
 using System.Linq;
 using Headless;
+using Teldara.DB;
 using Teldara.Helpers;
 using Teldara.Server;
 using Xunit;
@@ -22,6 +24,28 @@ namespace Teldara.Tests
             Settings.ConfigLink = Server.Address + "/vanilla_v2";
             Settings.CountryLink = Server.Address;
             return Host.Program.Start();
+        }
+
+        /// <summary>A new e-mail address for an account of its own.</summary>
+        public static string NewEmail()
+        {
+            return "client" + Guid.NewGuid().ToString("N").Substring(0, 8) + "@example.tg";
+        }
+
+        /// <summary>
+        /// Opens an account through the app's own service calls (register, log in, activate with
+        /// the mailed code), then starts the app signed in, as it is after a login.
+        /// </summary>
+        public static Phone SignedIn(string email, string password = "secret12")
+        {
+            Start("non");
+            var back = new BackEnd();
+            Assert.Equal("OK", back.CreateAccount("Ama Koffi", "+22890000001", email, password).Result);
+            Assert.Equal("OK", back.Login(email, password).Result);
+            Assert.Equal("OK", back.CheckValidationCode(Mailed(email), email).Result);
+            Settings.Email = email;
+            Settings.PasswordChange = "";
+            return Start("oui");
         }
 
         /// <summary>Runs a person's command, which must be one the screen takes, and returns the screen after it.</summary>
