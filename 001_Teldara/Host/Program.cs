@@ -32,6 +32,7 @@ namespace Teldara.Host
             DependencyService.RegisterSingleton<IOpenPermission>(new OpenPermission(phone));
             DependencyService.RegisterSingleton<IGetAccessibility>(new GetAccessibility(phone));
             DependencyService.RegisterSingleton<IEnableAccessibility>(new EnableAccessibility(phone));
+            UssdTopUp.Register(phone);
             phone.Launch(() => new App());
             return phone;
         }
