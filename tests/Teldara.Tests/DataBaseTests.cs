@@ -52,6 +52,8 @@ namespace Teldara.Tests
             Assert.Equal(new DateTime(2026, 12, 12).ToString("D"), only.Key);
             Assert.Equal("3", Assert.Single(only).id);
             Assert.Empty(new DataBase().GetTransactions3(Rows, "Flooz"));
+            var flooz = Assert.Single(Assert.Single(new DataBase().GetTransactions3(Rows, "FLOOZ")));
+            Assert.Equal(("Ama", "1,500"), (flooz.nombeneficiare, flooz.montanttransaction));
         }
 
         [Fact]

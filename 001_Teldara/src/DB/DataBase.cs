@@ -168,7 +168,7 @@ namespace Teldara.DB
 
         /// <summary>
         /// Same as GetTransactions2 but keeps only rows whose libelle contains the given text,
-        /// case-sensitive, and leaves the amount unformatted.
+        /// case-sensitive.
         /// </summary>
         public IEnumerable<ObservableGroupCollection<string, MesTransactions2>> GetTransactions3(List<MesTransactions> mes_transac, string type)
         {
@@ -185,7 +185,7 @@ namespace Teldara.DB
                         datecreation = item.datecreation,
                         datemodification = item.datemodification,
                         datetransaction = item.datetransaction,
-
+                        nombeneficiare = item.nombeneficiaire,
                         devise = item.devise,
                         id = item.id,
                         idclient = item.idclient,
@@ -198,7 +198,7 @@ namespace Teldara.DB
                         idoperation = item.idoperation,
                         libelle = item.libelle,
                         montantapayer = item.montantapayer,
-                        montanttransaction = item.montanttransaction,
+                        montanttransaction = String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:#,#}", double.Parse(item.montanttransaction)),
                         numerobeneficiare = item.numerobeneficiare,
                         numerofacture = item.numerofacture,
                         statut = item.statut,

@@ -544,7 +544,7 @@ namespace Teldara.Pages
                         await DisplayAlert("", "Veuillez sélectionner un montant", "OK");
                         montant.Focus();
                     }
-                    else if (montant.Text == "Choisir le montant à envoyer")
+                    else if (montant.Text == "Choisir le montant à envoyer" || montant.Text == "Choisir le data")
                     {
                         await DisplayAlert("", type_.Contains("forfait") ? "Veuillez sélectionner le data" : "Veuillez sélectionner un montant", "OK");
                         montant.Focus();
@@ -1039,18 +1039,16 @@ namespace Teldara.Pages
                     {
                         Settings.Contacts = "non";
 
-                        // id2 is dereferenced here without a null check; a null transaction throws
-                        // and lands in the catch, which only reports the error, leaving the form
-                        // partly set up.
-                        numero_beneficaire.Text = id2.numerobeneficiare;
-                        montant.Text = id2.montanttransaction.Replace(",", "") + " FCFA";
+                        // A new transfer (no transaction) keeps its empty number and its placeholder.
+                        if (id2 != null) numero_beneficaire.Text = id2.numerobeneficiare;
+                        if (id2 != null) montant.Text = id2.montanttransaction.Replace(",", "") + " FCFA";
                     }
 
                     if (Settings.Contacts == "non")
                     {
                         numero_beneficaire.Keyboard = Keyboard.Telephone;
-                        numero_beneficaire.Text = id2.numerobeneficiare;
-                        montant.Text = id2.montanttransaction.Replace(",", "") + " FCFA";
+                        if (id2 != null) numero_beneficaire.Text = id2.numerobeneficiare;
+                        if (id2 != null) montant.Text = id2.montanttransaction.Replace(",", "") + " FCFA";
                         nom_contact_select.Text = renvoyer__ == "oui" ? id2.nombeneficiare : "Numéro du bénéficiaire";
 
                     }
@@ -1090,7 +1088,7 @@ namespace Teldara.Pages
                         numero_beneficaire.DataSource = contacts_phone;
                         numero_beneficaire.Keyboard = Keyboard.Text;
 
-                        montant.Text = id2.montanttransaction.Replace(",", "") + " FCFA";
+                        if (id2 != null) montant.Text = id2.montanttransaction.Replace(",", "") + " FCFA";
                         nom_contact_select.Text = renvoyer__ == "oui" ? id2.nombeneficiare : "Numéro ou Nom bénéficiaire";
                     }
                     else
@@ -1098,8 +1096,8 @@ namespace Teldara.Pages
                         Settings.Contacts = "non";
 
                         numero_beneficaire.Keyboard = Keyboard.Telephone;
-                        numero_beneficaire.Text = id2.numerobeneficiare;
-                        montant.Text = id2.montanttransaction.Replace(",", "") + " FCFA";
+                        if (id2 != null) numero_beneficaire.Text = id2.numerobeneficiare;
+                        if (id2 != null) montant.Text = id2.montanttransaction.Replace(",", "") + " FCFA";
                         nom_contact_select.Text = renvoyer__ == "oui" ? id2.nombeneficiare : "Numéro du bénéficiaire";
                     }
 
