@@ -1,6 +1,7 @@
 // Stand-in for the phone's main (UI) thread: one thread that runs the queued work in order, with a
 // synchronization context so that the app's awaits come back to it. It counts the async void
-// methods in flight (event handlers, OnAppearing), which tells when the app has settled.
+// methods in flight (event handlers, OnAppearing) of the app last started, which tells when the app
+// has settled.
 using System;
 using System.Collections.Concurrent;
 using System.Threading;
@@ -13,7 +14,7 @@ namespace Headless
         readonly BlockingCollection<Action> queue = new BlockingCollection<Action>();
         readonly Thread thread;
         int running;
-        int pendingOperations;
+        Context context;
 
         /// <summary>Runs after each piece of work, on the main thread.</summary>
         public event Action AfterWork;
@@ -26,7 +27,7 @@ namespace Headless
 
         public bool IsCurrent => Thread.CurrentThread == thread;
 
-        public int PendingOperations => Volatile.Read(ref pendingOperations);
+        public int PendingOperations => Volatile.Read(ref context.PendingOperations);
 
         /// <summary>Whether nothing is queued and nothing runs.</summary>
         public bool IsIdle => queue.Count == 0 && Volatile.Read(ref running) == 0;
@@ -62,9 +63,19 @@ namespace Headless
                 InvokeAsync(action).GetAwaiter().GetResult();
         }
 
+        /// <summary>
+        /// A new context for the work of an app started anew (on the main thread): handlers of an app
+        /// that was left with an alert open are not waited for.
+        /// </summary>
+        public void Renew()
+        {
+            context = new Context(this);
+            SynchronizationContext.SetSynchronizationContext(context);
+        }
+
         void Loop()
         {
-            SynchronizationContext.SetSynchronizationContext(new Context(this));
+            Renew();
             foreach (var action in queue.GetConsumingEnumerable())
             {
                 Interlocked.Increment(ref running);
@@ -89,6 +100,7 @@ namespace Headless
         sealed class Context : SynchronizationContext
         {
             readonly MainThread main;
+            public int PendingOperations;
 
             public Context(MainThread main)
             {
@@ -107,12 +119,12 @@ namespace Headless
 
             public override void OperationStarted()
             {
-                Interlocked.Increment(ref main.pendingOperations);
+                Interlocked.Increment(ref PendingOperations);
             }
 
             public override void OperationCompleted()
             {
-                Interlocked.Decrement(ref main.pendingOperations);
+                Interlocked.Decrement(ref PendingOperations);
             }
 
             public override SynchronizationContext CreateCopy()

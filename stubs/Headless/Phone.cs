@@ -57,6 +57,7 @@ namespace Headless
                 // A new start of the app has no popups or alerts open.
                 Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopAllAsync();
                 Screen.CloseDialogs();
+                Main.Renew();
                 Application.Current = createApp();
                 Application.Current.SendStart();
             });
