@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using Teldara.DB;
 using Teldara.Helpers;
 using Xunit;
@@ -68,11 +69,11 @@ namespace Teldara.Tests
         }
 
         [Fact]
-        public void An_account_not_yet_activated_is_activated_with_the_code_mailed_again()
+        public async Task An_account_not_yet_activated_is_activated_with_the_code_mailed_again()
         {
             var email = TheApp.NewEmail();
             TheApp.Start("non");
-            Assert.Equal("OK", new BackEnd().CreateAccount("Ama Koffi", "+22890000002", email, "secret12").Result);
+            Assert.Equal("OK", await new BackEnd().CreateAccount("Ama Koffi", "+22890000002", email, "secret12"));
             var phone = TheApp.Start("non");
             phone.Act("fill Adresse mail = " + email);
             phone.Act("fill Mot de passe = secret12");
@@ -111,7 +112,7 @@ namespace Teldara.Tests
         }
 
         [Fact]
-        public void A_forgotten_password_is_replaced_by_a_mailed_one_then_changed_from_the_banner()
+        public async Task A_forgotten_password_is_replaced_by_a_mailed_one_then_changed_from_the_banner()
         {
             var email = TheApp.NewEmail();
             TheApp.SignedIn(email);
@@ -135,11 +136,11 @@ namespace Teldara.Tests
             Assert.Contains("ALERT : Votre mot de passe a été modifié avec succès", phone.Act("tap CHANGER"));
 
             Assert.DoesNotContain("Cliquez ici pour modifier", phone.Act("answer OK"));
-            Assert.Equal("OK", new BackEnd().Login(email, "nouveau1").Result);
+            Assert.Equal("OK", await new BackEnd().Login(email, "nouveau1"));
         }
 
         [Fact]
-        public void The_profile_shows_the_account_saves_its_changes_and_changes_the_password()
+        public async Task The_profile_shows_the_account_saves_its_changes_and_changes_the_password()
         {
             var email = TheApp.NewEmail();
             var phone = TheApp.SignedIn(email);
@@ -152,7 +153,7 @@ namespace Teldara.Tests
             Assert.Contains("ALERT Résumé:", phone.Act("tap Sauvegarder les modifications"));
             Assert.Contains("Vos informations ont été modifiées avec succès", phone.Act("answer CONFIRMER"));
             phone.Act("answer OK");
-            Assert.Equal("Ama K. Koffi", new BackEnd().GetClientDetails().Result.nom);
+            Assert.Equal("Ama K. Koffi", (await new BackEnd().GetClientDetails()).nom);
 
             phone.Act("tap user.png");
             phone.Act("tap Modifier mon mot de passe");
@@ -160,7 +161,7 @@ namespace Teldara.Tests
             phone.Act("fill Nouveau mot de passe = nouveau2");
             phone.Act("fill Confimer le mot de passe = nouveau2");
             Assert.Contains("Votre mot de passe a été modifié avec succès", phone.Act("tap CHANGER"));
-            Assert.Equal("OK", new BackEnd().Login(email, "nouveau2").Result);
+            Assert.Equal("OK", await new BackEnd().Login(email, "nouveau2"));
         }
 
         [Fact]
@@ -190,12 +191,12 @@ namespace Teldara.Tests
         }
 
         [Fact]
-        public void An_ended_session_is_told_and_renewed_from_the_banner_or_the_login_page()
+        public async Task An_ended_session_is_told_and_renewed_from_the_banner_or_the_login_page()
         {
             var email = TheApp.NewEmail();
             TheApp.SignedIn(email);
             var token = Settings.Token;
-            Assert.Equal("OK", new BackEnd().Login(email, "secret12").Result);
+            Assert.Equal("OK", await new BackEnd().Login(email, "secret12"));
             Settings.Token = token;
             var phone = TheApp.Start("oui");
 
@@ -205,7 +206,7 @@ namespace Teldara.Tests
             Assert.StartsWith("== NamCrédit ==", renewed);
             Assert.DoesNotContain("Session expirée", renewed);
 
-            Assert.Equal("OK", new BackEnd().Login(email, "secret12").Result);
+            Assert.Equal("OK", await new BackEnd().Login(email, "secret12"));
             Settings.Token = token;
             phone.Act("tap Nous contacter");
             phone.Act("fill Sujet = Question");

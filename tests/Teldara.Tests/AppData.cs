@@ -12,6 +12,7 @@ namespace Teldara.Tests
         {
             var folder = Path.Combine(Path.GetTempPath(), "teldara-tests-" + Guid.NewGuid().ToString("N"));
             Environment.SetEnvironmentVariable("APP_DATA_DIR", folder);
+            AppDomain.CurrentDomain.ProcessExit += (s, e) => Directory.Delete(folder, true);
         }
     }
 }
