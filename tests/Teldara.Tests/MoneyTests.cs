@@ -182,8 +182,9 @@ namespace Teldara.Tests
             Assert.Contains("Total à payer : 1 000 FCFA", Pay(phone, "group_credit.png", "96554433", "1 000 FCFA"));
             phone.Act("answer Passer au paiement");
             phone.Act("answer OK");
-            Assert.Contains("SHEET Data à envoyer [Pass Jour 150 Mo (24h)] [Pass 600 Mo (3 jours)]",
-                phone.Act("tap group_forfait.png") + phone.Act("fill Saisir ici = 90112233") + phone.Act("tap Choisir le data"));
+            phone.Act("tap group_forfait.png");
+            phone.Act("fill Saisir ici = 90112233");
+            Assert.Contains("SHEET Data à envoyer [Pass Jour 150 Mo (24h)] [Pass 600 Mo (3 jours)]", phone.Act("tap Choisir le data"));
             phone.Act("answer Pass 600 Mo (3 jours)");
             phone.Act("tap Compte NamCrédit");
             Assert.Contains("Data à envoyer : Pass 600 Mo (3 jours) (500 FCFA)\n  Frais : 0 FCFA\n  Total à payer : 500 FCFA",
