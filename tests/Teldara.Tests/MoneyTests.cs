@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Linq;
 using System.Reflection;
+using System.Threading.Tasks;
 using Headless;
 using Plugin.Permissions;
 using Teldara.DB;
@@ -21,24 +22,24 @@ namespace Teldara.Tests
         }
 
         /// <summary>Credits the signed-in account through the app's own top-up call.</summary>
-        static void Funded(string amount)
+        static async Task Funded(string amount)
         {
-            Assert.Equal("Compte crédité avec succès", new BackEnd().Recharge(amount, "test").Result);
+            Assert.Equal("Compte crédité avec succès", await new BackEnd().Recharge(amount, "test"));
         }
 
         /// <summary>Sends an offer of the operation to the number through the app's own calls, as PAYER does.</summary>
-        static void Sent(string operation, string numero, string montant, string nom = "")
+        static async Task Sent(string operation, string numero, string montant, string nom = "")
         {
             var back = new BackEnd();
-            var nums = back.GetNums().Result;
+            var nums = await back.GetNums();
             var id = operation == "FLOOZ" ? nums.ID_FLOOZ : operation == "TMONEY" ? nums.ID_TMONEY : nums.ID_CREDIT;
-            var offer = back.GetMontantByOperations(id, numero).Result.Single(o => o.montant == montant);
-            Assert.Equal("OK", back.CreateTransaction(montant, numero, offer.idmonanttransaction, nom, "2", "").Result);
+            var offer = (await back.GetMontantByOperations(id, numero)).Single(o => o.montant == montant);
+            Assert.Equal("OK", await back.CreateTransaction(montant, numero, offer.idmonanttransaction, nom, "2", ""));
         }
 
-        static string Solde()
+        static async Task<string> Solde()
         {
-            return new BackEnd().GetClientDetails().Result.solde;
+            return (await new BackEnd().GetClientDetails()).solde;
         }
 
         static string[] Rows(string screen)
@@ -129,11 +130,11 @@ namespace Teldara.Tests
         }
 
         [Fact]
-        public void A_flooz_transfer_to_a_typed_number_is_paid_from_the_balance_and_counted_in_the_months_spending()
+        public async Task A_flooz_transfer_to_a_typed_number_is_paid_from_the_balance_and_counted_in_the_months_spending()
         {
             ContactsNotYetAsked();
             var phone = TheApp.SignedIn(TheApp.NewEmail());
-            Funded("10000");
+            await Funded("10000");
 
             Assert.Contains("Numéro ou Nom bénéficiaire", phone.Act("tap group_flooz.png"));
             phone.Act("fill Saisir ici = 99887766");
@@ -144,7 +145,7 @@ namespace Teldara.Tests
                 phone.Act("tap PAYER"));
             Assert.Contains("Transaction effectuée avec succès", phone.Act("answer Passer au paiement"));
             phone.Act("answer OK");
-            Assert.Equal("8000", Solde());
+            Assert.Equal("8000", await Solde());
 
             Assert.Contains("99887766  2,000 FCFA  En cours", Assert.Single(Rows(phone.Act("tap HISTORIQUE"))));
             var main = phone.Act("back");
@@ -152,11 +153,11 @@ namespace Teldara.Tests
         }
 
         [Fact]
-        public void A_tmoney_transfer_goes_to_a_contact_picked_from_the_address_book()
+        public async Task A_tmoney_transfer_goes_to_a_contact_picked_from_the_address_book()
         {
             ContactsNotYetAsked();
             var phone = TheApp.SignedIn(TheApp.NewEmail());
-            Funded("5000");
+            await Funded("5000");
 
             phone.Act("tap group_tmoney.png");
             Assert.Contains("~ Kossi Amegah", phone.Act("fill Saisir ici = Ko"));
@@ -170,14 +171,14 @@ namespace Teldara.Tests
             phone.Act("answer OK");
 
             Assert.Contains("Kossi Amegah(90112233)  1,000 FCFA", Assert.Single(Rows(phone.Act("tap HISTORIQUE"))));
-            Assert.Equal("4000", Solde());
+            Assert.Equal("4000", await Solde());
         }
 
         [Fact]
-        public void Airtime_and_a_data_bundle_are_bought_for_numbers_of_either_network()
+        public async Task Airtime_and_a_data_bundle_are_bought_for_numbers_of_either_network()
         {
             var phone = TheApp.SignedIn(TheApp.NewEmail());
-            Funded("5000");
+            await Funded("5000");
 
             Assert.Contains("Total à payer : 1 000 FCFA", Pay(phone, "group_credit.png", "96554433", "1 000 FCFA"));
             phone.Act("answer Passer au paiement");
@@ -192,12 +193,12 @@ namespace Teldara.Tests
             phone.Act("answer Passer au paiement");
             phone.Act("answer OK");
 
-            Assert.Equal("3500", Solde());
-            Assert.Equal(new[] { "FORFAIT INTERNET", "CREDIT" }, new BackEnd().MesTransaction2().Result.Select(t => t.libelle));
+            Assert.Equal("3500", await Solde());
+            Assert.Equal(new[] { "FORFAIT INTERNET", "CREDIT" }, (await new BackEnd().MesTransaction2()).Select(t => t.libelle));
         }
 
         [Fact]
-        public void Transfer_mistakes_are_caught_before_any_payment()
+        public async Task Transfer_mistakes_are_caught_before_any_payment()
         {
             var phone = TheApp.SignedIn(TheApp.NewEmail());
 
@@ -217,16 +218,16 @@ namespace Teldara.Tests
             Pay(phone, "group_credit.png", "99887766", "1 000 FCFA");
             Assert.Contains("Votre solde est insuffisant pour réaliser cette opération", phone.Act("answer Passer au paiement"));
             phone.Act("answer OK");
-            Assert.Empty(new BackEnd().MesTransaction2().Result);
+            Assert.Empty(await new BackEnd().MesTransaction2());
         }
 
         [Fact]
-        public void The_history_groups_by_day_filters_by_type_and_refreshes()
+        public async Task The_history_groups_by_day_filters_by_type_and_refreshes()
         {
             var phone = TheApp.SignedIn(TheApp.NewEmail());
-            Funded("10000");
-            Sent("FLOOZ", "99887766", "1000");
-            Sent("CREDIT", "90112233", "500");
+            await Funded("10000");
+            await Sent("FLOOZ", "99887766", "1000");
+            await Sent("CREDIT", "90112233", "500");
 
             var history = phone.Act("tap HISTORIQUE");
             Assert.Contains("# Aujourd'hui\n- ", history);
@@ -238,16 +239,16 @@ namespace Teldara.Tests
             Assert.Contains("Aucune transaction\n(Voir toutes mes transactions)", none);
             Assert.Equal(2, Rows(phone.Act("tap Voir toutes mes transactions")).Length);
 
-            Sent("TMONEY", "90112233", "2000");
+            await Sent("TMONEY", "90112233", "2000");
             Assert.Equal(3, Rows(phone.Act("tap Actualiser")).Length);
         }
 
         [Fact]
-        public void A_row_of_the_filtered_history_is_resent_to_the_same_beneficiary()
+        public async Task A_row_of_the_filtered_history_is_resent_to_the_same_beneficiary()
         {
             var phone = TheApp.SignedIn(TheApp.NewEmail());
-            Funded("5000");
-            Sent("TMONEY", "90112233", "1000", "Kossi Amegah");
+            await Funded("5000");
+            await Sent("TMONEY", "90112233", "1000", "Kossi Amegah");
             phone.Act("tap HISTORIQUE");
             phone.Act("tap Trier");
             Assert.Contains("Kossi Amegah(90112233)  1,000 FCFA", Assert.Single(Rows(phone.Act("answer TMoney"))));
@@ -259,26 +260,26 @@ namespace Teldara.Tests
             phone.Act("answer Passer au paiement");
             phone.Act("answer OK");
 
-            Assert.Equal("3000", Solde());
-            Assert.All(new BackEnd().MesTransaction2().Result, t => Assert.Equal("Kossi Amegah", t.nombeneficiaire));
+            Assert.Equal("3000", await Solde());
+            Assert.All(await new BackEnd().MesTransaction2(), t => Assert.Equal("Kossi Amegah", t.nombeneficiaire));
         }
 
         [Fact]
-        public void A_complaint_is_filed_on_a_sent_transaction_only_with_a_motif_and_shown_afterwards()
+        public async Task A_complaint_is_filed_on_a_sent_transaction_only_with_a_motif_and_shown_afterwards()
         {
             var phone = TheApp.SignedIn(TheApp.NewEmail());
             var delay = TheApp.Server.OperatorDelay;
-            Funded("5000");
+            await Funded("5000");
             try
             {
                 TheApp.Server.OperatorDelay = TimeSpan.FromMinutes(10);
-                Sent("CREDIT", "90112233", "500");
+                await Sent("CREDIT", "90112233", "500");
                 phone.Act("tap HISTORIQUE");
                 Assert.Contains("Cette transaction est en cours de traitement", phone.Act("tap Réclamer"));
                 phone.Act("answer OK");
 
                 TheApp.Server.OperatorDelay = TimeSpan.Zero;
-                Sent("FLOOZ", "99887766", "1000");
+                await Sent("FLOOZ", "99887766", "1000");
                 Assert.Contains("99887766  1,000 FCFA  Envoyé", Rows(phone.Act("tap Actualiser"))[0]);
             }
             finally
