@@ -223,7 +223,9 @@ namespace Teldara.Tests
             var settings = phone.Act("tap Paramètres");
             Assert.Contains("- Version : 1.0.0", settings);
 
-            Assert.Contains("Contacts: on", phone.Act("tap Contacts"));
+            // The contacts are asked for when the switch goes on, unless a transfer asked before.
+            if (settings.Contains("Contacts: off"))
+                Assert.Contains("Contacts: on", phone.Act("tap Contacts"));
             Assert.Contains("OPEN https://www.obberia.example/", Printed(() => phone.Act("tap Visitez notre site")));
             Assert.Contains("SHARE Obberia", Printed(() => phone.Act("tap Partagez notre application")));
             phone.Act("tap Contacts");

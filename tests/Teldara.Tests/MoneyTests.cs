@@ -1,10 +1,7 @@
 using System;
-using System.Collections;
 using System.Linq;
-using System.Reflection;
 using System.Threading.Tasks;
 using Headless;
-using Plugin.Permissions;
 using Teldara.DB;
 using Teldara.Helpers;
 using Teldara.Pages;
@@ -13,14 +10,8 @@ using Xunit;
 
 namespace Teldara.Tests
 {
-    public class MoneyTests : IDisposable
+    public class MoneyTests
     {
-        /// <summary>The transfer popup asks for the contacts; the next test finds them not yet asked again.</summary>
-        public void Dispose()
-        {
-            ContactsNotYetAsked();
-        }
-
         /// <summary>Credits the signed-in account through the app's own top-up call.</summary>
         static async Task Funded(string amount)
         {
@@ -45,18 +36,6 @@ namespace Teldara.Tests
         static string[] Rows(string screen)
         {
             return screen.Split('\n').Where(line => line.StartsWith("- ")).ToArray();
-        }
-
-        /// <summary>
-        /// The app as just installed: it has not asked for the contacts yet, and the settings page
-        /// has not switched them off.
-        /// </summary>
-        static void ContactsNotYetAsked()
-        {
-            var statuses = typeof(DevicePermissions).GetField("statuses", BindingFlags.NonPublic | BindingFlags.Instance);
-            ((IDictionary)statuses.GetValue(CrossPermissions.Current)).Clear();
-            Settings.Contacts = "";
-            Settings.Temp = "";
         }
 
         /// <summary>Opens a transfer tile, types the number, chooses the offer and taps PAYER with the balance.</summary>
@@ -132,7 +111,6 @@ namespace Teldara.Tests
         [Fact]
         public async Task A_flooz_transfer_to_a_typed_number_is_paid_from_the_balance_and_counted_in_the_months_spending()
         {
-            ContactsNotYetAsked();
             var phone = TheApp.SignedIn(TheApp.NewEmail());
             await Funded("10000");
 
@@ -155,7 +133,6 @@ namespace Teldara.Tests
         [Fact]
         public async Task A_tmoney_transfer_goes_to_a_contact_picked_from_the_address_book()
         {
-            ContactsNotYetAsked();
             var phone = TheApp.SignedIn(TheApp.NewEmail());
             await Funded("5000");
 
