@@ -279,16 +279,8 @@ namespace Teldara.Server
         private async Task ContactUs(HttpContext context)
         {
             JsonObject body = await ReadBodyAsync(context);
-            bool authenticated;
-            lock (gate)
-            {
-                authenticated = Authenticate(context) != null;
-            }
-            if (!authenticated)
-            {
-                await Unauthorized(context);
+            if (!await AdmitAsync(context))
                 return;
-            }
             Send("MAIL", ServiceSettings.ContactEmail, "[" + Field(body, "title") + "] " + Field(body, "message") + " (de " + Field(body, "nom") + ")");
             await Reply(context, 200, "Votre message a bien été envoyé");
         }

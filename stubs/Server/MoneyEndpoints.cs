@@ -17,16 +17,8 @@ namespace Teldara.Server
 
         private async Task CompanyInfo(HttpContext context)
         {
-            bool authenticated;
-            lock (gate)
-            {
-                authenticated = Authenticate(context) != null;
-            }
-            if (!authenticated)
-            {
-                await Unauthorized(context);
+            if (!await AdmitAsync(context))
                 return;
-            }
             await Reply(context, 200, new Dictionary<string, string>
             {
                 ["contact_email"] = ServiceSettings.ContactEmail,
@@ -43,16 +35,8 @@ namespace Teldara.Server
 
         private async Task OperationList(HttpContext context)
         {
-            bool authenticated;
-            lock (gate)
-            {
-                authenticated = Authenticate(context) != null;
-            }
-            if (!authenticated)
-            {
-                await Unauthorized(context);
+            if (!await AdmitAsync(context))
                 return;
-            }
             await Reply(context, 200, catalogue.Operations
                 .Select(operation => new Dictionary<string, string> { ["id"] = operation.Id, ["libelle"] = operation.Libelle })
                 .ToList());
@@ -64,16 +48,8 @@ namespace Teldara.Server
         /// </summary>
         private async Task OffersOfOperation(HttpContext context)
         {
-            bool authenticated;
-            lock (gate)
-            {
-                authenticated = Authenticate(context) != null;
-            }
-            if (!authenticated)
-            {
-                await Unauthorized(context);
+            if (!await AdmitAsync(context))
                 return;
-            }
             string operationId = RouteId(context);
             string network = ServiceSettings.NetworkOf(context.Request.Query["numero"]);
             await Reply(context, 200, catalogue.Offers

@@ -196,6 +196,19 @@ namespace Teldara.Server
             return Reply(context, 401, "Session expirée");
         }
 
+        /// <summary>Whether the call's token and User-ID name a session; a refused call is answered 401.</summary>
+        private async Task<bool> AdmitAsync(HttpContext context)
+        {
+            bool authenticated;
+            lock (gate)
+            {
+                authenticated = Authenticate(context) != null;
+            }
+            if (!authenticated)
+                await Unauthorized(context);
+            return authenticated;
+        }
+
         private static async Task<JsonObject> ReadBodyAsync(HttpContext context)
         {
             string text = await new StreamReader(context.Request.Body).ReadToEndAsync();
