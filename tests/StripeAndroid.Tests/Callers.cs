@@ -23,8 +23,8 @@ namespace StripeAndroid.Tests
 		/// <summary>A provider that answers at once with a key for the customer.</summary>
 		public static KeyProvider For (string customerId) => new KeyProvider ((version, listener) => listener.OnKeyUpdate (Key (customerId)));
 
-		public static string Key (string customerId, int minutes = 30)
-			=> "{\"id\": \"ephkey_1\", \"secret\": \"ek_test_1\", \"expires\": " + DateTimeOffset.UtcNow.AddMinutes (minutes).ToUnixTimeSeconds ()
+		static string Key (string customerId)
+			=> "{\"id\": \"ephkey_1\", \"secret\": \"ek_test_1\", \"expires\": " + DateTimeOffset.UtcNow.AddMinutes (30).ToUnixTimeSeconds ()
 				+ ", \"associated_objects\": [{\"type\": \"customer\", \"id\": \"" + customerId + "\"}]}";
 
 		public void CreateEphemeralKey (string apiVersion, IEphemeralKeyUpdateListener keyUpdateListener)

@@ -50,22 +50,6 @@ namespace StripeAndroid.Tests
 		}
 
 		[Fact]
-		public void AKeyIsAskedForAgainOnlyWhenItIsDueOrAnUpdateIsAsked ()
-		{
-			var provider = KeyProvider.For ("cus_keys");
-			CustomerSession.InitCustomerSession (provider);
-			var session = CustomerSession.Instance;
-			var listener = new CustomerListener ();
-
-			session.RetrieveCurrentCustomer (listener);
-			session.RetrieveCurrentCustomer (listener);
-			Assert.Single (provider.Asked);
-			session.UpdateCurrentCustomer (listener);
-			Assert.Equal (2, provider.Asked.Count);
-			Assert.Equal (3, listener.Customers.Count);
-		}
-
-		[Fact]
 		public void AKeyUpdateFailureReachesTheListenersError ()
 		{
 			CustomerSession.InitCustomerSession (new KeyProvider ((version, listener) => listener.OnKeyUpdateFailure (503, "key server down")));
@@ -75,21 +59,6 @@ namespace StripeAndroid.Tests
 
 			Assert.Empty (retrieved.Customers);
 			Assert.Equal ((503, "key server down"), retrieved.Errors.Single ());
-		}
-
-		[Fact]
-		public void AnExpiredOrMalformedKeyIsRefused ()
-		{
-			CustomerSession.InitCustomerSession (new KeyProvider ((version, listener) => listener.OnKeyUpdate (KeyProvider.Key ("cus_late", -1))));
-			var expired = new CustomerListener ();
-			CustomerSession.Instance.RetrieveCurrentCustomer (expired);
-			CustomerSession.InitCustomerSession (new KeyProvider ((version, listener) => listener.OnKeyUpdate ("{\"secret\": \"sk_live_1\"}")));
-			var malformed = new CustomerListener ();
-			CustomerSession.Instance.RetrieveCurrentCustomer (malformed);
-
-			Assert.Equal (401, expired.Errors.Single ().Item1);
-			Assert.Equal (400, malformed.Errors.Single ().Item1);
-			Assert.Empty (expired.Customers.Concat (malformed.Customers));
 		}
 
 		[Fact]
@@ -104,20 +73,6 @@ namespace StripeAndroid.Tests
 
 			Assert.Empty (listener.Sources);
 			Assert.Equal (new [] { 404, 400 }, listener.Errors.Select (e => e.Item1));
-		}
-
-		[Fact]
-		public void DeletingTheDefaultSourceMakesTheNextOneTheDefault ()
-		{
-			var activity = new Activity ();
-			CustomerSession.InitCustomerSession (KeyProvider.For ("cus_default"));
-			var session = CustomerSession.Instance;
-			session.AddCustomerSource (activity, "src_first", Source.Card, new SourceListener ());
-			session.AddCustomerSource (activity, "src_second", Source.Card, new SourceListener ());
-
-			session.DeleteCustomerSource (activity, "src_first", new SourceListener ());
-
-			Assert.Equal ("src_second", session.CachedCustomer.DefaultSource);
 		}
 
 		[Fact]

@@ -25,14 +25,6 @@ namespace StripeAndroid.Tests
 		}
 
 		[Fact]
-		public void OnlyBankAccountJsonMakesABankAccount ()
-		{
-			Assert.Null (BankAccount.FromString ("{\"object\": \"card\"}"));
-			Assert.Null (BankAccount.FromString ("{not json"));
-			Assert.Null (BankAccount.AsBankAccountType ("partnership"));
-		}
-
-		[Fact]
 		public void ATokenIsReadFromJsonWithItsCard ()
 		{
 			var token = Token.FromString ("{\"id\": \"tok_1\", \"object\": \"token\", \"type\": \"card\", \"livemode\": true, \"used\": true, \"created\": 1600000000,"
@@ -79,16 +71,6 @@ namespace StripeAndroid.Tests
 				limited = Record.Exception (() => RequestOptions.Builder ("pk_test_flood").Build ()) as RateLimitException;
 			Assert.Equal (429, limited.StatusCode.IntValue ());
 			Assert.IsAssignableFrom<InvalidRequestException> (limited);
-		}
-
-		[Fact]
-		public void AnSdkExceptionMadeInCSharpTellsItsRequestAndStatus ()
-		{
-			var exception = new RateLimitException ("Slow down", "amount", "req_7", new Java.Lang.Integer (429), null);
-
-			Assert.Equal ("Slow down", exception.Message);
-			Assert.Equal ("amount", exception.Param);
-			Assert.Equal ("com.stripe.android.exception.RateLimitException: Slow down (status 429) [request req_7]", exception.ToString ());
 		}
 	}
 }

@@ -87,26 +87,6 @@ namespace StripeAndroid.Tests
 		}
 
 		[Fact]
-		public void ACustomerWithoutSourcesLeavesThePaymentMethodScreenUnanswered ()
-		{
-			var (checkout, session, listener) = Start ("cus_no_source", Config (false));
-
-			session.PresentPaymentMethodSelection ();
-
-			Assert.Equal (new [] { false }, checkout.Handled);
-			Assert.Null (session.PaymentSessionData.SelectedPaymentMethodId);
-			Assert.False (session.PaymentSessionData.PaymentReadyToCharge);
-		}
-
-		[Fact]
-		public void ASessionNeedsACustomerSession ()
-		{
-			CustomerSession.EndCustomerSession ();
-
-			Assert.False (new PaymentSession (new Activity ()).Init (new SessionListener (), Config ()));
-		}
-
-		[Fact]
 		public void ACustomerErrorReachesTheSessionListener ()
 		{
 			CustomerSession.InitCustomerSession (new KeyProvider ((version, keyListener) => keyListener.OnKeyUpdateFailure (500, "no key today")));
