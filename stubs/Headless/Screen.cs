@@ -98,7 +98,7 @@ namespace Headless
             var text = new StringBuilder();
             items = new List<Item>();
             var pages = Shown();
-            var top = PopupNavigation.Instance.PopupStack.LastOrDefault() ?? pages.LastOrDefault();
+            var top = pages.LastOrDefault();
             if (top != null)
             {
                 var named = top.Parent as CarouselPage ?? top;
