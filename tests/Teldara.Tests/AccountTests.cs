@@ -165,6 +165,34 @@ namespace Teldara.Tests
         }
 
         [Fact]
+        public void A_service_that_fails_is_told_on_the_login_and_password_forms_over_no_loading_dialog()
+        {
+            var phone = TheApp.SignedIn(TheApp.NewEmail());
+            phone.Act("tap user.png");
+            phone.Act("tap Modifier mon mot de passe");
+            phone.Act("fill Ancien mot de passe = secret12");
+            phone.Act("fill Nouveau mot de passe = nouveau3");
+            phone.Act("fill Confimer le mot de passe = nouveau3");
+            TheApp.Unreachable();
+            var changing = phone.Act("tap CHANGER");
+            Assert.Contains("ALERT : Erreur dans le traitement [OK]", changing);
+            Assert.DoesNotContain("LOADING", changing);
+
+            phone = TheApp.Start("non");
+            TheApp.Unreachable();
+            phone.Act("fill Adresse mail = " + TheApp.NewEmail());
+            phone.Act("fill Mot de passe = secret12");
+            var login = phone.Act("tap Me connecter");
+            Assert.Contains("ALERT : Erreur dans le traitement [OK]", login);
+            Assert.DoesNotContain("LOADING", login);
+            phone.Act("answer OK");
+            phone.Act("tap Mot de passe oublié ?");
+            var reset = phone.Act("tap REINITIALISER");
+            Assert.Contains("ALERT : Erreur dans le traitement [OK]", reset);
+            Assert.DoesNotContain("LOADING", reset);
+        }
+
+        [Fact]
         public void A_message_sent_from_contact_us_reaches_the_service()
         {
             var email = TheApp.NewEmail();

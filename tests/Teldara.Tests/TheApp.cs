@@ -26,10 +26,16 @@ namespace Teldara.Tests
             return Host.Program.Start();
         }
 
-        /// <summary>A new e-mail address for an account of its own.</summary>
+        /// <summary>A new e-mail address for an account of its own, on a domain whose names are longer than three letters.</summary>
         public static string NewEmail()
         {
-            return "client" + Guid.NewGuid().ToString("N").Substring(0, 8) + "@example.tg";
+            return "client" + Guid.NewGuid().ToString("N").Substring(0, 8) + "@mail.example.info";
+        }
+
+        /// <summary>Points the app at a config address the service doesn't serve, so that every service call fails.</summary>
+        public static void Unreachable()
+        {
+            Settings.ConfigLink = Server.Address + "/absent";
         }
 
         /// <summary>

@@ -243,51 +243,60 @@ namespace Teldara.Pages
                 }
                 else
                 {
-                    UserDialogs.Instance.ShowLoading("Modification de votre mot de passe en cours ...");
-                    string password = DependencyService.Get<IHashCheck>(DependencyFetchTarget.GlobalInstance).Checking(myentry_old_password.Text);
-                    BackEnd back = new BackEnd();
-                    Client api = await back.GetClientDetails();
-                    if (api.password != password)
+                    try
                     {
-                        UserDialogs.Instance.HideLoading();
-                        if (type_ == "temp") {
-                            await DisplayAlert("", "Mot de passe temporaire incorrect", "OK");
-                        } else {
-                            await DisplayAlert("", "Ancien mot de passe incorrect", "OK");
-                        }
-                        myentry_old_password.Focus();
-                    }
-                    else
-                    {
-                        string result = await back.ChangePassword(myentry_password.Text);
-                        UserDialogs.Instance.HideLoading();
-                        if (result == "OK")
-                        {
-                            await DisplayAlert("", "Votre mot de passe a été modifié avec succès", "OK");
-                            Settings.PasswordChange = "";
-                            CloseAllPopup();
-                            Application.Current.MainPage = new NavigationPage(new MainPage(Settings.PasswordChange));
-                        }
-                        else if (result != "OK")
+                        UserDialogs.Instance.ShowLoading("Modification de votre mot de passe en cours ...");
+                        string password = DependencyService.Get<IHashCheck>(DependencyFetchTarget.GlobalInstance).Checking(myentry_old_password.Text);
+                        BackEnd back = new BackEnd();
+                        Client api = await back.GetClientDetails();
+                        if (api.password != password)
                         {
                             UserDialogs.Instance.HideLoading();
-                            if (result == "401")
-                            {
-                                await DisplayAlert("", "Session expirée\nVeuillez-vous reconnectez", "OK");
-                                Settings.Connexion = "non";
-                                Settings.Email = "";
-                                Settings.GeneralSettings = "";
-                                Settings.Id = "";
-                                Settings.Message = "";
-                                Settings.Status = "";
-                                Settings.Token = "";
-                                Application.Current.MainPage = new ConnexionPage("");
+                            if (type_ == "temp") {
+                                await DisplayAlert("", "Mot de passe temporaire incorrect", "OK");
+                            } else {
+                                await DisplayAlert("", "Ancien mot de passe incorrect", "OK");
                             }
-                            else
+                            myentry_old_password.Focus();
+                        }
+                        else
+                        {
+                            string result = await back.ChangePassword(myentry_password.Text);
+                            UserDialogs.Instance.HideLoading();
+                            if (result == "OK")
                             {
-                                await DisplayAlert("", result, "OK");
+                                await DisplayAlert("", "Votre mot de passe a été modifié avec succès", "OK");
+                                Settings.PasswordChange = "";
+                                CloseAllPopup();
+                                Application.Current.MainPage = new NavigationPage(new MainPage(Settings.PasswordChange));
+                            }
+                            else if (result != "OK")
+                            {
+                                UserDialogs.Instance.HideLoading();
+                                if (result == "401")
+                                {
+                                    await DisplayAlert("", "Session expirée\nVeuillez-vous reconnectez", "OK");
+                                    Settings.Connexion = "non";
+                                    Settings.Email = "";
+                                    Settings.GeneralSettings = "";
+                                    Settings.Id = "";
+                                    Settings.Message = "";
+                                    Settings.Status = "";
+                                    Settings.Token = "";
+                                    Application.Current.MainPage = new ConnexionPage("");
+                                }
+                                else
+                                {
+                                    await DisplayAlert("", result, "OK");
+                                }
                             }
                         }
+                    }
+                    catch (Exception ex)
+                    {
+                        UserDialogs.Instance.HideLoading();
+                        GoogleAnalytics.Current.Tracker.SendException(ex, true);
+                        await DisplayAlert("", "Erreur dans le traitement", "OK");
                     }
                 }
             }

@@ -287,7 +287,7 @@ namespace Teldara.Pages
                             if (!String.IsNullOrEmpty(myentry_email.Text) && !String.IsNullOrEmpty(myentry_password.Text))
                             {
 
-                                if (!Regex.Match(myentry_email.Text, @"^([\w\.\-]+)@([\w\-]+)((\.(\w){2,3})+)$").Success)
+                                if (!Regex.Match(myentry_email.Text, @"^([\w\.\-]+)@([\w\-]+)((\.(\w){2,})+)$").Success)
                                 {
                                     await DisplayAlert("", "Adresse mail incorrecte", "OK");
                                     myentry_email.Focus();
@@ -399,15 +399,15 @@ namespace Teldara.Pages
             }
             catch(Exception ex)
             {
+                // Hides any loading dialog that was open when the exception was thrown, before the
+                // alert. Without this, the spinner would stay on screen and block the page.
+                UserDialogs.Instance.HideLoading();
+
                 await DisplayAlert("", "Erreur dans le traitement", "OK");
 
                 // Exceptions are reported to Google Analytics rather than rethrown, so a failed
                 // login never crashes the page.
                 Plugin.GoogleAnalytics.GoogleAnalytics.Current.Tracker.SendException(ex, true);
-
-                // Hides any loading dialog that was open when the exception was thrown. Without
-                // this, the spinner would stay on screen and block the page.
-                UserDialogs.Instance.HideLoading();
             }
         }
 

@@ -193,45 +193,54 @@ namespace Teldara.Pages
                 myentry_email.Focus();
                 return;
             }
-            System.Text.RegularExpressions.Match ma = System.Text.RegularExpressions.Regex.Match(myentry_email.Text, "^([\\w\\.\\-]+)@([\\w\\-]+)((\\.(\\w){2,3})+)$");
+            System.Text.RegularExpressions.Match ma = System.Text.RegularExpressions.Regex.Match(myentry_email.Text, "^([\\w\\.\\-]+)@([\\w\\-]+)((\\.(\\w){2,})+)$");
             if (!ma.Success)
             {
                 await DisplayAlert("", "Adresse mail incorrecte", "OK");
                 myentry_email.Focus();
                 return;
             }
-            UserDialogs.Instance.ShowLoading("Réinitialisation du mot de passe ...");
+            try
+            {
+                UserDialogs.Instance.ShowLoading("Réinitialisation du mot de passe ...");
 
-            BackEnd custumerData = new BackEnd();
-            // The backend replies with a plain string; only "401" and "OK" are handled specially,
-            // and anything else, including an empty string, falls into the generic error branch.
-            string result = await custumerData.ForgotPassword(myentry_email.Text);
-            if (result == "401")
-            {
-                // Every branch hides the loading dialog before awaiting an alert, otherwise the
-                // spinner would stay over the alert.
-                UserDialogs.Instance.HideLoading();
-                await DisplayAlert("", "Session expirée\nVeuillez-vous reconnectez", "OK");
-                // A 401 clears all stored session fields and replaces the root page, so the user
-                // has to log in again; the popup stack is not popped here.
-                Settings.Connexion = "non";
-                Settings.Email = "";
-                Settings.GeneralSettings = "";
-                Settings.Id = "";
-                Settings.Message = "";
-                Settings.Status = "";
-                Settings.Token = "";
-                Application.Current.MainPage = new ConnexionPage("");
+                BackEnd custumerData = new BackEnd();
+                // The backend replies with a plain string; only "401" and "OK" are handled specially,
+                // and anything else, including an empty string, falls into the generic error branch.
+                string result = await custumerData.ForgotPassword(myentry_email.Text);
+                if (result == "401")
+                {
+                    // Every branch hides the loading dialog before awaiting an alert, otherwise the
+                    // spinner would stay over the alert.
+                    UserDialogs.Instance.HideLoading();
+                    await DisplayAlert("", "Session expirée\nVeuillez-vous reconnectez", "OK");
+                    // A 401 clears all stored session fields and replaces the root page, so the user
+                    // has to log in again; the popup stack is not popped here.
+                    Settings.Connexion = "non";
+                    Settings.Email = "";
+                    Settings.GeneralSettings = "";
+                    Settings.Id = "";
+                    Settings.Message = "";
+                    Settings.Status = "";
+                    Settings.Token = "";
+                    Application.Current.MainPage = new ConnexionPage("");
+                }
+                else if (result == "OK")
+                {
+                    UserDialogs.Instance.HideLoading();
+                    await DisplayAlert("Réinitialisation réussie", "Veuillez consulter votre boîte mail, pour suivre les instructions", "OK");
+                    CloseAllPopup();
+                }
+                else
+                {
+                    UserDialogs.Instance.HideLoading();
+                    await DisplayAlert("", "Erreur dans le traitement", "OK");
+                }
             }
-            else if (result == "OK")
+            catch (Exception ex)
             {
                 UserDialogs.Instance.HideLoading();
-                await DisplayAlert("Réinitialisation réussie", "Veuillez consulter votre boîte mail, pour suivre les instructions", "OK");
-                CloseAllPopup();
-            }
-            else
-            {
-                UserDialogs.Instance.HideLoading();
+                GoogleAnalytics.Current.Tracker.SendException(ex, true);
                 await DisplayAlert("", "Erreur dans le traitement", "OK");
             }
         }

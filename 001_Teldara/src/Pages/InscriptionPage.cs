@@ -446,7 +446,7 @@ namespace Teldara.Pages
                                             }
                                             else
                                             {
-                                                if (!Regex.Match(myentry_email.Text, @"^([\w\.\-]+)@([\w\-]+)((\.(\w){2,3})+)$").Success)
+                                                if (!Regex.Match(myentry_email.Text, @"^([\w\.\-]+)@([\w\-]+)((\.(\w){2,})+)$").Success)
                                                 {
                                                     await DisplayAlert("", "Veuillez entrer une adresse mail correcte.", "OK");
                                                     myentry_email.Focus();
@@ -558,10 +558,10 @@ namespace Teldara.Pages
             catch (Exception e)
             {
                 // Any exception in the flow is shown as a generic message and reported to
-                // analytics as fatal. The overlay is also hidden, so it cannot stay on screen.
+                // analytics as fatal. The overlay is hidden first, so it cannot stay on screen.
+                UserDialogs.Instance.HideLoading();
                 await DisplayAlert("", "Erreur dans le traitement", "OK");
                 GoogleAnalytics.Current.Tracker.SendException(e, true);
-                UserDialogs.Instance.HideLoading();
             }
         }
 

@@ -271,6 +271,7 @@ namespace Teldara.Pages
                                 Helpers.Settings.Message = "";
                                 Helpers.Settings.Status = "";
                                 Helpers.Settings.Token = "";
+                                CloseAllPopup();
                                 Application.Current.MainPage = new ConnexionPage("");
                             }
                             else
@@ -283,9 +284,9 @@ namespace Teldara.Pages
             }
             catch (Exception ex)
             {
+                Acr.UserDialogs.UserDialogs.Instance.HideLoading();
                 await DisplayAlert("", "Erreur dans le traitement", "OK");
                 Plugin.GoogleAnalytics.GoogleAnalytics.Current.Tracker.SendException(ex, true);
-                Acr.UserDialogs.UserDialogs.Instance.HideLoading();
             }
         }
 
