@@ -45,10 +45,13 @@ namespace Teldara.Pages
             };
 
 
-            // Setting cell_contacts.On from inside this handler raises OnChanged again; that
-            // re-entry settles because the second pass finds the status unchanged or granted.
+            // Setting cell_contacts.On from inside this handler or from OnAppearing raises
+            // OnChanged again; a switch that already shows the permission status asks nothing.
             cell_contacts.OnChanged += async (object sender, ToggledEventArgs e) =>
             {
+                if (cell_contacts.On == (status == PermissionStatus.Granted))
+                    return;
+
                 // Switching off while granted cannot revoke in code; the user is only sent to
                 // system settings, and the switch is then resynced from the real status.
                 if (cell_contacts.On == false && status == PermissionStatus.Granted)
