@@ -136,6 +136,12 @@ namespace Realms
             }
         }
 
+        public void Remove(RealmObject obj)
+        {
+            lock (Gate)
+                Objects(obj.GetType()).Remove(obj);
+        }
+
         public void RemoveAll<T>() where T : RealmObject
         {
             lock (Gate)

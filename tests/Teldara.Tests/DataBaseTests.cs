@@ -70,6 +70,21 @@ namespace Teldara.Tests
         }
 
         [Fact]
+        public void Saved_transactions_keep_the_beneficiarys_name_and_the_comment()
+        {
+            var refused = Row("4", "TMONEY", "2026-12-11 10:00:00", "1000", "3", "Kossi");
+            refused.commentaire = "Numéro injoignable";
+            var db = new DataBase();
+            db.DeleteAllTransaction();
+
+            db.SaveTransactions(new List<MesTransactions> { Rows[0], refused });
+
+            var saved = new DataBase().GetTransactions().Single(t => t.id == "4");
+            Assert.Equal(("Kossi", "Numéro injoignable"), (saved.nombeneficiaire, saved.commentaire));
+            db.DeleteAllTransaction();
+        }
+
+        [Fact]
         public void A_pending_top_up_is_kept_until_it_is_deleted()
         {
             Settings.MontantNom = "5000";

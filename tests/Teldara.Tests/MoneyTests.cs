@@ -81,6 +81,27 @@ namespace Teldara.Tests
         }
 
         [Fact]
+        public void A_kept_top_up_that_the_service_refuses_stays_kept_while_the_others_are_credited()
+        {
+            var phone = TheApp.SignedIn(TheApp.NewEmail());
+            try
+            {
+                new DataBase().SaveRecharge("5000", "Votre demande *145*1*1*5000*90000001# a été traitée.");
+                new DataBase().SaveRecharge("0", "Votre demande *145*1*1*0*90000001# a été traitée.");
+
+                Assert.Contains("Erreur dans le traitement\n  Veuillez contactez le service client", phone.Act("tap MON SOLDE"));
+                Assert.Contains("5000 FCFA", phone.Act("answer OK"));
+                Assert.Equal("0", Assert.Single(new DataBase().GetRecharge()).montant);
+                new DataBase().SaveRecharge("3000", "Votre demande *145*1*1*3000*90000001# a été traitée.");
+                Assert.Equal(2, new DataBase().Count("Recharge"));
+            }
+            finally
+            {
+                new DataBase().DeleteAllRecharge();
+            }
+        }
+
+        [Fact]
         public void A_top_up_below_the_minimum_or_from_the_other_operators_SIM_is_refused()
         {
             var phone = TheApp.SignedIn(TheApp.NewEmail());

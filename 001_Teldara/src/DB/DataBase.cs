@@ -287,8 +287,8 @@ namespace Teldara.DB
         }
 
         /// <summary>
-        /// The id2 value is the current row count plus one, computed once, so every row added by
-        /// one call gets the same id2.
+        /// The id2 values count on from the current row count plus one, so every row added by one
+        /// call gets an id2 of its own.
         /// </summary>
         public void SaveTransactions(List<MesTransactions> mes_transac)
         {
@@ -314,7 +314,7 @@ namespace Teldara.DB
                         datetransaction = item.datetransaction,
                         devise = item.devise,
                         id = item.id,
-                        id2 = count_id,
+                        id2 = count_id++,
                         idclient = item.idclient,
                         idmontantoperation = item.idmontantoperation,
                         logo = GetLogo(item.libelle),
@@ -327,9 +327,11 @@ namespace Teldara.DB
                         montantapayer = item.montantapayer,
                         montanttransaction = item.montanttransaction,
                         numerobeneficiare = item.numerobeneficiare,
+                        nombeneficiaire = item.nombeneficiaire,
                         numerofacture = item.numerofacture,
                         statut = item.statut,
-                        typepaiement = item.typepaiement
+                        typepaiement = item.typepaiement,
+                        commentaire = item.commentaire
                     });
                 }
             });
@@ -337,8 +339,8 @@ namespace Teldara.DB
         }
 
         /// <summary>
-        /// The new id is the row count plus one; after rows are deleted a later id can repeat one
-        /// already stored.
+        /// The new id is the highest stored id plus one, so it repeats none still stored after
+        /// rows are deleted.
         /// </summary>
         public void SaveRecharge(string montant, string commentaires)
         {
@@ -347,7 +349,7 @@ namespace Teldara.DB
             using (var _trans = _realm.BeginWrite())
             {
                 var result2 = _realm.All<Recharge>();
-                count_id = result2.ToList().Count;
+                count_id = result2.ToList().Select(r => r.id).DefaultIfEmpty(0).Max();
 
             }
 
@@ -377,6 +379,15 @@ namespace Teldara.DB
                 var result = _realm.All<Recharge>();
                 trans.Commit();
                 return result.ToList();
+            }
+        }
+
+        public void DeleteRecharge(Recharge recharge)
+        {
+            using (var trans = _realm.BeginWrite())
+            {
+                _realm.Remove(recharge);
+                trans.Commit();
             }
         }
 

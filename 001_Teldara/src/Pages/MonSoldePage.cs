@@ -181,10 +181,9 @@ namespace Teldara.Pages
                             }
                             else if (resullt == "Compte crédité avec succès")
                             {
-                                // The first success deletes every stored top-up, including any not
-                                // yet sent, while the loop keeps going over the list it already
-                                // read.
-                                dataBase.DeleteAllRecharge();
+                                // Only the top-up just credited is deleted; a failed one stays
+                                // stored and is sent again at the next visit.
+                                dataBase.DeleteRecharge(item);
                             }
                         }
                         UserDialogs.Instance.HideLoading();
@@ -208,6 +207,7 @@ namespace Teldara.Pages
             {
                 UserDialogs.Instance.HideLoading();
                 Plugin.GoogleAnalytics.GoogleAnalytics.Current.Tracker.SendException(e, true);
+                await DisplayAlert("", "Erreur dans le traitement", "OK");
             }
             base.OnAppearing();
         }

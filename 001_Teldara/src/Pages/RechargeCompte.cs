@@ -276,6 +276,10 @@ namespace Teldara.Pages
                                 return;
                             }
 
+                            // No known balance counts as 0 FCFA for the checks below.
+                            if (string.IsNullOrEmpty(solde_))
+                                solde_ = "0";
+
                             // The check is on the balance after top-up, not on the amount alone.
                             // With a balance of 1500 and an entry of 300 the total is 1800, so the
                             // message asks for at least 2000 - 1500 = 500 FCFA.
@@ -581,7 +585,10 @@ namespace Teldara.Pages
             }
 
             // The SIM number arrives as a message and is written to the settings on the main
-            // thread.
+            // thread. The subscriptions of an earlier appearance are removed first, so each
+            // message is handled once.
+            MessagingCenter.Unsubscribe<RechargeCompte, string>(this, "sim__number");
+            MessagingCenter.Unsubscribe<RechargeCompte>(this, "fin_transac");
             MessagingCenter.Subscribe<RechargeCompte, string>(this, "sim__number", (sender, arg) =>
             {
                 Device.BeginInvokeOnMainThread(() =>
