@@ -183,6 +183,8 @@ namespace Headless
                         Display = indent + "[" + autoComplete.Watermark + "] " + autoComplete.Text,
                         Fill = typed => Type(typed, t => autoComplete.Text = t, int.MaxValue)
                     });
+                    if (autoComplete.ShowClearButton && !string.IsNullOrEmpty(autoComplete.Text))
+                        Add("x", indent + "  (x)", autoComplete.Clear, hidden);
                     foreach (var suggestion in autoComplete.FilteredItems.ToList())
                     {
                         var name = autoComplete.DisplayText(suggestion);

@@ -1,6 +1,6 @@
 // Stand-in for the Syncfusion.SfAutoComplete.XForms package: a text field that suggests items of
 // its DataSource whose display member starts with the typed text. Typing raises ValueChanged;
-// picking a suggestion sets SelectedItem and raises SelectionChanged.
+// picking a suggestion sets SelectedItem and raises SelectionChanged; the clear button empties both.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -114,6 +114,13 @@ namespace Syncfusion.SfAutoComplete.XForms
         {
             var member = DisplayMemberPath == null ? null : item?.GetType().GetProperty(DisplayMemberPath);
             return (member == null ? item : member.GetValue(item))?.ToString() ?? "";
+        }
+
+        /// <summary>The clear button (ShowClearButton): empties the text, then the selection.</summary>
+        public void Clear()
+        {
+            Text = "";
+            SelectedItem = null;
         }
 
         /// <summary>The drop-down already lists every suggestion up to MaximumSuggestion.</summary>

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
 using Headless;
@@ -152,12 +153,48 @@ namespace Teldara.Tests
         }
 
         [Fact]
+        public void The_months_spending_counts_this_year_only_and_reads_decimals_on_a_phone_with_a_decimal_point()
+        {
+            var now = DateTime.Now;
+            var culture = CultureInfo.DefaultThreadCurrentCulture;
+            using (var service = new HistoryService(
+                new MesTransactions { montanttransaction = "1500.75", datetransaction = now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) },
+                new MesTransactions { montanttransaction = "5000", datetransaction = now.AddYears(-1).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) }))
+            {
+                try
+                {
+                    CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
+                    Settings.Connexion = "oui";
+                    Settings.ConfigLink = service.Address + "/vanilla_v2";
+
+                    Assert.Contains("<Dépenses - " + now.Month + "/" + now.Year + ">\n<1,501 FCFA>", Host.Program.Start().Show());
+                }
+                finally
+                {
+                    CultureInfo.DefaultThreadCurrentCulture = culture;
+                }
+            }
+        }
+
+        [Fact]
         public async Task A_tmoney_transfer_goes_to_a_contact_picked_from_the_address_book()
         {
             var phone = TheApp.SignedIn(TheApp.NewEmail());
             await Funded("5000");
+            // The transfer reads the address book as it opens.
+            phone.Contacts.Add(("Yawo Dossou", "+228 90 22 81 45"));
+            try
+            {
+                phone.Act("tap group_tmoney.png");
+            }
+            finally
+            {
+                phone.Contacts.RemoveAt(phone.Contacts.Count - 1);
+            }
+            phone.Act("fill Saisir ici = Ya");
+            Assert.Contains("Yawo Dossou\n+228\n[Saisir ici] 90228145", phone.Act("pick Yawo Dossou"));
+            Assert.Contains("[Saisir ici] \n", phone.Act("tap x"));
 
-            phone.Act("tap group_tmoney.png");
             Assert.Contains("~ Kossi Amegah", phone.Act("fill Saisir ici = Ko"));
             var popup = phone.Act("pick Kossi Amegah");
             Assert.Contains("Kossi Amegah\n+228\n[Saisir ici] 90112233", popup);
@@ -220,6 +257,31 @@ namespace Teldara.Tests
         }
 
         [Fact]
+        public async Task A_transfer_whose_service_calls_fail_is_told_and_its_form_comes_back()
+        {
+            var phone = TheApp.SignedIn(TheApp.NewEmail());
+            await Funded("5000");
+            phone.Act("tap group_flooz.png");
+            phone.Act("fill Saisir ici = 99887766");
+
+            TheApp.Unreachable();
+            Assert.Contains("ALERT : Erreur dans le traitement [OK]", phone.Act("tap Choisir le montant à envoyer"));
+            var form = phone.Act("answer OK");
+            Assert.Contains("[Saisir ici] 99887766", form);
+            Assert.Contains("<Choisir le montant à envoyer>", form);
+
+            Settings.ConfigLink = TheApp.Server.Address + "/vanilla_v2";
+            phone.Act("tap Choisir le montant à envoyer");
+            phone.Act("answer 1 000 FCFA");
+            phone.Act("tap Compte NamCrédit");
+            phone.Act("tap PAYER");
+            TheApp.Unreachable();
+            var paying = phone.Act("answer Passer au paiement");
+            Assert.Contains("ALERT : Erreur dans le traitement\n  Veuillez réessayer [OK]", paying);
+            Assert.DoesNotContain("LOADING", paying);
+        }
+
+        [Fact]
         public async Task The_history_groups_by_day_filters_by_type_and_refreshes()
         {
             var phone = TheApp.SignedIn(TheApp.NewEmail());
@@ -242,6 +304,31 @@ namespace Teldara.Tests
         }
 
         [Fact]
+        public async Task History_loads_that_fail_are_told_and_the_list_comes_back_once_the_service_answers()
+        {
+            var phone = TheApp.SignedIn(TheApp.NewEmail());
+            await Funded("5000");
+            await Sent("CREDIT", "90112233", "500");
+            phone.Act("tap HISTORIQUE");
+            phone.Act("tap Trier");
+            phone.Act("answer Flooz");
+
+            TheApp.Unreachable();
+            var reload = phone.Act("tap Voir toutes mes transactions");
+            Assert.Contains("ALERT : Erreur dans le traitement [OK]", reload);
+            Assert.DoesNotContain("LOADING", reload);
+            phone.Act("answer OK");
+            phone.Act("tap Trier");
+            Assert.Contains("ALERT : Erreur dans le traitement [OK]", phone.Act("answer TMoney"));
+            phone.Act("answer OK");
+            Assert.Contains("ALERT : Erreur dans le traitement [OK]", phone.Act("tap Actualiser"));
+            phone.Act("answer OK");
+
+            Settings.ConfigLink = TheApp.Server.Address + "/vanilla_v2";
+            Assert.Single(Rows(phone.Act("tap Voir toutes mes transactions")));
+        }
+
+        [Fact]
         public async Task A_row_of_the_filtered_history_is_resent_to_the_same_beneficiary()
         {
             var phone = TheApp.SignedIn(TheApp.NewEmail());
@@ -252,7 +339,7 @@ namespace Teldara.Tests
             Assert.Contains("Kossi Amegah(90112233)  1,000 FCFA", Assert.Single(Rows(phone.Act("answer TMoney"))));
 
             var popup = phone.Act("tap Renvoyer");
-            Assert.Contains("Kossi Amegah\n+228\n[Saisir ici] 90112233\n<1000 FCFA>", popup);
+            Assert.Contains("Kossi Amegah\n+228\n[Saisir ici] 90112233\n  (x)\n<1000 FCFA>", popup);
             phone.Act("tap Compte NamCrédit");
             Assert.Contains("Numéro du bénéficiaire : 90112233\n  Montant à envoyer : 1000 FCFA", phone.Act("tap PAYER"));
             phone.Act("answer Passer au paiement");

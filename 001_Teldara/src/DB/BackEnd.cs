@@ -880,15 +880,15 @@ namespace Teldara.DB
         /// <summary>
         /// Lists the amounts offered for an operation id and a beneficiary number. There is no
         /// status check, so an error body either deserializes into an odd list or throws and yields
-        /// an empty list. The number is appended to the query unescaped, so characters such as "+"
-        /// or "&amp;" change its meaning.
+        /// an empty list. The number is escaped in the query, so characters such as "+" or "&amp;"
+        /// reach the server as typed.
         /// </summary>
         public async Task<List<MontantByOpe>> GetMontantByOperations(string id, string numero)
         {
             url_base = await GetLink();
             List<MontantByOpe> clientt = new List<MontantByOpe>();
             HttpClient httpClient = new HttpClient();
-            Uri uri = new Uri(url_base + "/transaction/montantoperation/" + id + "?numero=" + numero);
+            Uri uri = new Uri(url_base + "/transaction/montantoperation/" + id + "?numero=" + Uri.EscapeDataString(numero));
             try
             {
                 httpClient.DefaultRequestHeaders.Add("Auth-key", "YOUR_AUTH_KEY");

@@ -683,18 +683,18 @@ namespace Teldara.Pages
 				foreach (MesTransactions trans in transactions)
 				{
 
-					// Month match compares month names only, so the same month of any year counts
-					// toward the total. DateTime.Parse uses the current culture, so
+					// Month match compares month names and the year, so only the current month of
+					// this year counts toward the total. DateTime.Parse uses the current culture, so
 					// datetransaction must be in a format that culture reads.
-					if(ci.DateTimeFormat.GetMonthName(DateTime.Now.Month) == ci.DateTimeFormat.GetMonthName(DateTime.Parse(trans.datetransaction).Month))
+					if(ci.DateTimeFormat.GetMonthName(DateTime.Now.Month) == ci.DateTimeFormat.GetMonthName(DateTime.Parse(trans.datetransaction).Month) && DateTime.Parse(trans.datetransaction).Year == DateTime.Now.Year)
 					{
 						if (Device.RuntimePlatform == "Android")
 						{
-							// On Android the dot is swapped for a comma before Convert.ToDecimal,
-							// which then reads the amount with the device's current culture. On
-							// other platforms decimal.Parse reads the raw string with the current
-							// culture.
-							total += Convert.ToDecimal(trans.montanttransaction.Replace('.', ','));
+							// On Android the dot is swapped for the current culture's decimal
+							// separator before Convert.ToDecimal, which then reads the amount with
+							// that culture. On other platforms decimal.Parse reads the raw string
+							// with the current culture.
+							total += Convert.ToDecimal(trans.montanttransaction.Replace(".", ci.NumberFormat.NumberDecimalSeparator));
 						}
 						else
 						{

@@ -71,88 +71,124 @@ namespace Teldara.Pages
                             // the reload button, so the user can return to the full list. A
                             // non-empty result hides both.
                             action_tri.Add("Flooz", async () => {
-                                UserDialogs.Instance.ShowLoading("Trie ...");
-                                BackEnd back = new BackEnd();
-                                var result = await back.MesTransaction3("FLOOZ");
-                                UserDialogs.Instance.HideLoading();
-                                // ToList materialises the result only to count it. ItemsSource
-                                // then receives the original sequence rather than the list.
-                                if (result.ToList().Count == 0)
+                                try
                                 {
-                                    refreshList.IsVisible = false;
-                                    stack_lottie.IsVisible = true;
-                                    reload.IsVisible = true;
+                                    UserDialogs.Instance.ShowLoading("Trie ...");
+                                    BackEnd back = new BackEnd();
+                                    var result = await back.MesTransaction3("FLOOZ");
+                                    UserDialogs.Instance.HideLoading();
+                                    // ToList materialises the result only to count it. ItemsSource
+                                    // then receives the original sequence rather than the list.
+                                    if (result.ToList().Count == 0)
+                                    {
+                                        refreshList.IsVisible = false;
+                                        stack_lottie.IsVisible = true;
+                                        reload.IsVisible = true;
+                                    }
+                                    else
+                                    {
+                                        refreshList.IsVisible = true;
+                                        stack_lottie.IsVisible = false;
+                                        reload.IsVisible = false;
+                                        // ItemsSource is assigned only when there is data. On an empty
+                                        // result the old rows stay bound but hidden.
+                                        refreshList.ItemsSource = result;
+                                    }
                                 }
-                                else
+                                catch (Exception ex)
                                 {
-                                    refreshList.IsVisible = true;
-                                    stack_lottie.IsVisible = false;
-                                    reload.IsVisible = false;
-                                    // ItemsSource is assigned only when there is data. On an empty
-                                    // result the old rows stay bound but hidden.
-                                    refreshList.ItemsSource = result;
+                                    UserDialogs.Instance.HideLoading();
+                                    GoogleAnalytics.Current.Tracker.SendException(ex, true);
+                                    await DisplayAlert("", "Erreur dans le traitement", "OK");
                                 }
                             }, null);
                             action_tri.Add("TMoney", async () => {
 
-                                UserDialogs.Instance.ShowLoading("Trie ...");
-                                BackEnd back = new BackEnd();
-                                var result = await back.MesTransaction3("TMONEY");
+                                try
+                                {
+                                    UserDialogs.Instance.ShowLoading("Trie ...");
+                                    BackEnd back = new BackEnd();
+                                    var result = await back.MesTransaction3("TMONEY");
                                 
-                                UserDialogs.Instance.HideLoading();
-                                if (result.ToList().Count == 0)
-                                {
-                                    refreshList.IsVisible = false;
-                                    stack_lottie.IsVisible = true;
-                                    reload.IsVisible = true;
+                                    UserDialogs.Instance.HideLoading();
+                                    if (result.ToList().Count == 0)
+                                    {
+                                        refreshList.IsVisible = false;
+                                        stack_lottie.IsVisible = true;
+                                        reload.IsVisible = true;
+                                    }
+                                    else
+                                    {
+                                        refreshList.IsVisible = true;
+                                        stack_lottie.IsVisible = false;
+                                        reload.IsVisible = false;
+                                        refreshList.ItemsSource = result;
+                                    }
                                 }
-                                else
+                                catch (Exception ex)
                                 {
-                                    refreshList.IsVisible = true;
-                                    stack_lottie.IsVisible = false;
-                                    reload.IsVisible = false;
-                                    refreshList.ItemsSource = result;
+                                    UserDialogs.Instance.HideLoading();
+                                    GoogleAnalytics.Current.Tracker.SendException(ex, true);
+                                    await DisplayAlert("", "Erreur dans le traitement", "OK");
                                 }
                             }, null);
                             action_tri.Add("Achat de Crédit", async () => {
 
-                                UserDialogs.Instance.ShowLoading("Trie ...");
-                                BackEnd back = new BackEnd();
-                                var result = await back.MesTransaction3("CREDIT");
-                                UserDialogs.Instance.HideLoading();
-                                if (result.ToList().Count == 0)
+                                try
                                 {
-                                    refreshList.IsVisible = false;
-                                    stack_lottie.IsVisible = true;
-                                    reload.IsVisible = true;
+                                    UserDialogs.Instance.ShowLoading("Trie ...");
+                                    BackEnd back = new BackEnd();
+                                    var result = await back.MesTransaction3("CREDIT");
+                                    UserDialogs.Instance.HideLoading();
+                                    if (result.ToList().Count == 0)
+                                    {
+                                        refreshList.IsVisible = false;
+                                        stack_lottie.IsVisible = true;
+                                        reload.IsVisible = true;
+                                    }
+                                    else
+                                    {
+                                        refreshList.IsVisible = true;
+                                        stack_lottie.IsVisible = false;
+                                        reload.IsVisible = false;
+                                        refreshList.ItemsSource = result;
+                                    }
                                 }
-                                else
+                                catch (Exception ex)
                                 {
-                                    refreshList.IsVisible = true;
-                                    stack_lottie.IsVisible = false;
-                                    reload.IsVisible = false;
-                                    refreshList.ItemsSource = result;
+                                    UserDialogs.Instance.HideLoading();
+                                    GoogleAnalytics.Current.Tracker.SendException(ex, true);
+                                    await DisplayAlert("", "Erreur dans le traitement", "OK");
                                 }
                             }, null);
                             action_tri.Add("Achat de Forfait Internet", async () => {
 
-                                UserDialogs.Instance.ShowLoading("Trie ...");
-                                BackEnd back = new BackEnd();
-                                var result = await back.MesTransaction3("FORFAIT");
+                                try
+                                {
+                                    UserDialogs.Instance.ShowLoading("Trie ...");
+                                    BackEnd back = new BackEnd();
+                                    var result = await back.MesTransaction3("FORFAIT");
                                 
-                                UserDialogs.Instance.HideLoading();
-                                if (result.ToList().Count == 0)
-                                {
-                                    refreshList.IsVisible = false;
-                                    stack_lottie.IsVisible = true;
-                                    reload.IsVisible = true;
+                                    UserDialogs.Instance.HideLoading();
+                                    if (result.ToList().Count == 0)
+                                    {
+                                        refreshList.IsVisible = false;
+                                        stack_lottie.IsVisible = true;
+                                        reload.IsVisible = true;
+                                    }
+                                    else
+                                    {
+                                        refreshList.IsVisible = true;
+                                        stack_lottie.IsVisible = false;
+                                        reload.IsVisible = false;
+                                        refreshList.ItemsSource = result;
+                                    }
                                 }
-                                else
+                                catch (Exception ex)
                                 {
-                                    refreshList.IsVisible = true;
-                                    stack_lottie.IsVisible = false;
-                                    reload.IsVisible = false;
-                                    refreshList.ItemsSource = result;
+                                    UserDialogs.Instance.HideLoading();
+                                    GoogleAnalytics.Current.Tracker.SendException(ex, true);
+                                    await DisplayAlert("", "Erreur dans le traitement", "OK");
                                 }
                             }, null);
 
@@ -167,24 +203,33 @@ namespace Teldara.Pages
                         // an empty result the reload button's visibility is left as it was.
                         action_s.Add("Actualiser", async() => {
 
-                            UserDialogs.Instance.ShowLoading("Chargement des données ...");
-                            BackEnd back = new BackEnd();
-                            result_new = await back.MesTransaction();
-
-                            UserDialogs.Instance.HideLoading();
-
-                            if (result_new.ToList().Count == 0)
+                            try
                             {
-                                refreshList.IsVisible = false;
-                                stack_lottie.IsVisible = true;
+                                UserDialogs.Instance.ShowLoading("Chargement des données ...");
+                                BackEnd back = new BackEnd();
+                                result_new = await back.MesTransaction();
+
+                                UserDialogs.Instance.HideLoading();
+
+                                if (result_new.ToList().Count == 0)
+                                {
+                                    refreshList.IsVisible = false;
+                                    stack_lottie.IsVisible = true;
+                                }
+                                else
+                                {
+                                    refreshList.IsVisible = true;
+                                    stack_lottie.IsVisible = false;
+                                    reload.IsVisible = false;
+                                    // Actual Data Source
+                                    refreshList.ItemsSource = result_new;
+                                }
                             }
-                            else
+                            catch (Exception ex)
                             {
-                                refreshList.IsVisible = true;
-                                stack_lottie.IsVisible = false;
-                                reload.IsVisible = false;
-                                // Actual Data Source
-                                refreshList.ItemsSource = result_new;
+                                UserDialogs.Instance.HideLoading();
+                                GoogleAnalytics.Current.Tracker.SendException(ex, true);
+                                await DisplayAlert("", "Erreur dans le traitement", "OK");
                             }
                         }, null);
 
@@ -224,85 +269,121 @@ namespace Teldara.Pages
                         action_tri.SetTitle("Trier les transactions par");
 
                         action_tri.Add("Flooz", async () => {
-                            UserDialogs.Instance.ShowLoading("Trie ...");
-                            BackEnd back = new BackEnd();
-                            var result = await back.MesTransaction3("FLOOZ");
+                            try
+                            {
+                                UserDialogs.Instance.ShowLoading("Trie ...");
+                                BackEnd back = new BackEnd();
+                                var result = await back.MesTransaction3("FLOOZ");
 
-                            UserDialogs.Instance.HideLoading();
-                            if (result.ToList().Count == 0)
-                            {
-                                refreshList.IsVisible = false;
-                                stack_lottie.IsVisible = true;
-                                reload.IsVisible = true;
+                                UserDialogs.Instance.HideLoading();
+                                if (result.ToList().Count == 0)
+                                {
+                                    refreshList.IsVisible = false;
+                                    stack_lottie.IsVisible = true;
+                                    reload.IsVisible = true;
+                                }
+                                else
+                                {
+                                    refreshList.IsVisible = true;
+                                    stack_lottie.IsVisible = false;
+                                    reload.IsVisible = false;
+                                    refreshList.ItemsSource = result;
+                                }
                             }
-                            else
+                            catch (Exception ex)
                             {
-                                refreshList.IsVisible = true;
-                                stack_lottie.IsVisible = false;
-                                reload.IsVisible = false;
-                                refreshList.ItemsSource = result;
+                                UserDialogs.Instance.HideLoading();
+                                GoogleAnalytics.Current.Tracker.SendException(ex, true);
+                                await DisplayAlert("", "Erreur dans le traitement", "OK");
                             }
                         }, null);
                         action_tri.Add("TMoney", async () => {
 
-                            UserDialogs.Instance.ShowLoading("Trie ...");
-                            BackEnd back = new BackEnd();
-                            var result = await back.MesTransaction3("TMONEY");
+                            try
+                            {
+                                UserDialogs.Instance.ShowLoading("Trie ...");
+                                BackEnd back = new BackEnd();
+                                var result = await back.MesTransaction3("TMONEY");
 
-                            UserDialogs.Instance.HideLoading();
-                            if (result.ToList().Count == 0)
-                            {
-                                refreshList.IsVisible = false;
-                                stack_lottie.IsVisible = true;
-                                reload.IsVisible = true;
+                                UserDialogs.Instance.HideLoading();
+                                if (result.ToList().Count == 0)
+                                {
+                                    refreshList.IsVisible = false;
+                                    stack_lottie.IsVisible = true;
+                                    reload.IsVisible = true;
+                                }
+                                else
+                                {
+                                    refreshList.IsVisible = true;
+                                    stack_lottie.IsVisible = false;
+                                    reload.IsVisible = false;
+                                    refreshList.ItemsSource = result;
+                                }
                             }
-                            else
+                            catch (Exception ex)
                             {
-                                refreshList.IsVisible = true;
-                                stack_lottie.IsVisible = false;
-                                reload.IsVisible = false;
-                                refreshList.ItemsSource = result;
+                                UserDialogs.Instance.HideLoading();
+                                GoogleAnalytics.Current.Tracker.SendException(ex, true);
+                                await DisplayAlert("", "Erreur dans le traitement", "OK");
                             }
                         }, null);
                         action_tri.Add("Achat de Crédit", async () => {
 
-                            UserDialogs.Instance.ShowLoading("Trie ...");
-                            BackEnd back = new BackEnd();
-                            var result = await back.MesTransaction3("CREDIT");
-                            UserDialogs.Instance.HideLoading();
-                            if (result.ToList().Count == 0)
+                            try
                             {
-                                refreshList.IsVisible = false;
-                                stack_lottie.IsVisible = true;
-                                reload.IsVisible = true;
+                                UserDialogs.Instance.ShowLoading("Trie ...");
+                                BackEnd back = new BackEnd();
+                                var result = await back.MesTransaction3("CREDIT");
+                                UserDialogs.Instance.HideLoading();
+                                if (result.ToList().Count == 0)
+                                {
+                                    refreshList.IsVisible = false;
+                                    stack_lottie.IsVisible = true;
+                                    reload.IsVisible = true;
+                                }
+                                else
+                                {
+                                    refreshList.IsVisible = true;
+                                    stack_lottie.IsVisible = false;
+                                    reload.IsVisible = false;
+                                    refreshList.ItemsSource = result;
+                                }
                             }
-                            else
+                            catch (Exception ex)
                             {
-                                refreshList.IsVisible = true;
-                                stack_lottie.IsVisible = false;
-                                reload.IsVisible = false;
-                                refreshList.ItemsSource = result;
+                                UserDialogs.Instance.HideLoading();
+                                GoogleAnalytics.Current.Tracker.SendException(ex, true);
+                                await DisplayAlert("", "Erreur dans le traitement", "OK");
                             }
                         }, null);
                         action_tri.Add("Achat de Forfait Internet", async () => {
 
-                            UserDialogs.Instance.ShowLoading("Trie ...");
-                            BackEnd back = new BackEnd();
-                            var result = await back.MesTransaction3("FORFAIT");
+                            try
+                            {
+                                UserDialogs.Instance.ShowLoading("Trie ...");
+                                BackEnd back = new BackEnd();
+                                var result = await back.MesTransaction3("FORFAIT");
 
-                            UserDialogs.Instance.HideLoading();
-                            if (result.ToList().Count == 0)
-                            {
-                                refreshList.IsVisible = false;
-                                stack_lottie.IsVisible = true;
-                                reload.IsVisible = true;
+                                UserDialogs.Instance.HideLoading();
+                                if (result.ToList().Count == 0)
+                                {
+                                    refreshList.IsVisible = false;
+                                    stack_lottie.IsVisible = true;
+                                    reload.IsVisible = true;
+                                }
+                                else
+                                {
+                                    refreshList.IsVisible = true;
+                                    stack_lottie.IsVisible = false;
+                                    reload.IsVisible = false;
+                                    refreshList.ItemsSource = result;
+                                }
                             }
-                            else
+                            catch (Exception ex)
                             {
-                                refreshList.IsVisible = true;
-                                stack_lottie.IsVisible = false;
-                                reload.IsVisible = false;
-                                refreshList.ItemsSource = result;
+                                UserDialogs.Instance.HideLoading();
+                                GoogleAnalytics.Current.Tracker.SendException(ex, true);
+                                await DisplayAlert("", "Erreur dans le traitement", "OK");
                             }
                         }, null);
 
@@ -326,32 +407,41 @@ namespace Teldara.Pages
                 // overflow menu.
                 ToolbarItem reload_item = new ToolbarItem("Actualiser", "reload.png", async () => {
 
-                    if (CrossConnectivity.Current.IsConnected)
+                    try
                     {
-                        UserDialogs.Instance.ShowLoading("Chargement des données ...");
-                        BackEnd back = new BackEnd();
-
-                        result_new = await back.MesTransaction();
-
-                        UserDialogs.Instance.HideLoading();
-
-                        if (result_new.ToList().Count == 0)
+                        if (CrossConnectivity.Current.IsConnected)
                         {
-                            refreshList.IsVisible = false;
-                            stack_lottie.IsVisible = true;
+                            UserDialogs.Instance.ShowLoading("Chargement des données ...");
+                            BackEnd back = new BackEnd();
+
+                            result_new = await back.MesTransaction();
+
+                            UserDialogs.Instance.HideLoading();
+
+                            if (result_new.ToList().Count == 0)
+                            {
+                                refreshList.IsVisible = false;
+                                stack_lottie.IsVisible = true;
+                            }
+                            else
+                            {
+                                refreshList.IsVisible = true;
+                                stack_lottie.IsVisible = false;
+                                reload.IsVisible = false;
+                                // Actual Data Source
+                                refreshList.ItemsSource = result_new;
+                            }
                         }
                         else
                         {
-                            refreshList.IsVisible = true;
-                            stack_lottie.IsVisible = false;
-                            reload.IsVisible = false;
-                            // Actual Data Source
-                            refreshList.ItemsSource = result_new;
+                            await DisplayAlert("", "Veuillez activer votre connexion internet 😅", "OK");
                         }
                     }
-                    else
+                    catch (Exception ex)
                     {
-                        await DisplayAlert("", "Veuillez activer votre connexion internet 😅", "OK");
+                        UserDialogs.Instance.HideLoading();
+                        GoogleAnalytics.Current.Tracker.SendException(ex, true);
+                        await DisplayAlert("", "Erreur dans le traitement", "OK");
                     }
                 }, ToolbarItemOrder.Secondary, 2);
                 reload_item.IsDestructive = false;
@@ -457,30 +547,38 @@ namespace Teldara.Pages
             // actions.
             reload.Clicked += async (object sender, EventArgs e) => {
 
-                UserDialogs.Instance.ShowLoading("Chargement des données ...");
-                BackEnd back = new BackEnd();
-
-                var result = await back.MesTransaction();
-
-                result_new = result;
-
-                // Loading is hidden before the count check so the overlay is dismissed on both the
-                // empty and the filled path. If MesTransaction throws, nothing here hides it,
-                // because this handler has no catch.
-                UserDialogs.Instance.HideLoading();
-
-                if (result.ToList().Count == 0)
+                try
                 {
-                    refreshList.IsVisible = false;
-                    stack_lottie.IsVisible = true;
+                    UserDialogs.Instance.ShowLoading("Chargement des données ...");
+                    BackEnd back = new BackEnd();
+
+                    var result = await back.MesTransaction();
+
+                    result_new = result;
+
+                    // Loading is hidden before the count check so the overlay is dismissed on both the
+                    // empty and the filled path. If MesTransaction throws, the catch below hides it.
+                    UserDialogs.Instance.HideLoading();
+
+                    if (result.ToList().Count == 0)
+                    {
+                        refreshList.IsVisible = false;
+                        stack_lottie.IsVisible = true;
+                    }
+                    else
+                    {
+                        refreshList.IsVisible = true;
+                        stack_lottie.IsVisible = false;
+                        reload.IsVisible = false;
+                        // Actual Data Source
+                        refreshList.ItemsSource = result;
+                    }
                 }
-                else
+                catch (Exception ex)
                 {
-                    refreshList.IsVisible = true;
-                    stack_lottie.IsVisible = false;
-                    reload.IsVisible = false;
-                    // Actual Data Source
-                    refreshList.ItemsSource = result;
+                    UserDialogs.Instance.HideLoading();
+                    GoogleAnalytics.Current.Tracker.SendException(ex, true);
+                    await DisplayAlert("", "Erreur dans le traitement", "OK");
                 }
             };
 
@@ -537,11 +635,11 @@ namespace Teldara.Pages
                 }
                 else
                 {
-                    // Unlike the other loaders, this path leaves the reload button's visibility
-                    // unchanged. A button shown after an empty filter therefore stays visible
-                    // after the page reappears with data.
+                    // As in the other loaders, data hides the reload button that an empty filter
+                    // showed.
                     refreshList.IsVisible = true;
                     stack_lottie.IsVisible = false;
+                    reload.IsVisible = false;
                     // Actual Data Source
                     refreshList.ItemsSource = result;
                 }

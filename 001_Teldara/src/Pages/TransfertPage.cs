@@ -50,7 +50,7 @@ namespace Teldara.Pages
         /// Static, so the last accepted numeric entry is shared by every instance of this popup and
         /// survives after it closes.
         /// </summary>
-        public static int num_temp;
+        public int num_temp;
 
         List<MontantByOpe> montantby = new List<MontantByOpe>();
 
@@ -253,20 +253,21 @@ namespace Teldara.Pages
                     montant.Text = "Choisir le montant à envoyer";
                 }
 
-                // SelectedItem is cast with "as"; if the item is not a Contacts, beneficiaire is
-                // null and the next line throws.
+                // SelectedItem is cast with "as"; the clear button leaves no item, and then
+                // there is no contact to take.
                 var beneficiaire = numero_beneficaire.SelectedItem as Contacts;
+                if (beneficiaire == null)
+                    return;
 
                 nom_contact_select.Text = beneficiaire.name;
 
 
                 numero_beneficaire.Text = beneficiaire.number.Replace(" ", "");
-                // The "00228" prefix is stripped before "228" and "+228"; reversed, "228" would
-                // match first and leave a stray "00" or "+". The "228" replace removes every
-                // occurrence, including any inside the local number itself.
-                numero_beneficaire.Text = numero_beneficaire.Text.Replace("00228", "");
-                numero_beneficaire.Text = numero_beneficaire.Text.Replace("228", "");
-                numero_beneficaire.Text = numero_beneficaire.Text.Replace("+228", "");
+                // The "00228", "228" and "+228" prefixes (in brackets or not) are stripped only at
+                // the start, so the same digits inside the local number stay.
+                numero_beneficaire.Text = Regex.Replace(numero_beneficaire.Text, @"^\(?00228\)?", "");
+                numero_beneficaire.Text = Regex.Replace(numero_beneficaire.Text, @"^\(?228\)?", "");
+                numero_beneficaire.Text = Regex.Replace(numero_beneficaire.Text, @"^\(?\+228\)?", "");
                 numero_beneficaire.Text = numero_beneficaire.Text.Replace("(", "");
                 numero_beneficaire.Text = numero_beneficaire.Text.Replace(")", "");
                 numero_beneficaire.Text = numero_beneficaire.Text.Replace("-", "");
@@ -761,6 +762,7 @@ namespace Teldara.Pages
                 }
                 catch (Exception ex)
                 {
+                    UserDialogs.Instance.HideLoading();
                     await DisplayAlert("", "Erreur dans le traitement\nVeuillez réessayer", "OK");
 
 
@@ -888,8 +890,8 @@ namespace Teldara.Pages
 
         /// <summary>
         /// Loads the amounts or bundles offered for the current number and operation type into
-        /// montantby. The form is hidden behind a loader during the call and shown again only when
-        /// GetNums returns data; on a null result or an exception the form stays hidden.
+        /// montantby. The form is hidden behind a loader during the call and shown again when it
+        /// ends, whether GetNums returns data, null, or an exception is thrown.
         /// </summary>
         public async Task GetInfos()
         {
@@ -982,18 +984,6 @@ namespace Teldara.Pages
                                 numero_beneficaire.Focus();
                             }
                         }
-
-                        stack_num.IsVisible = true;
-                        montant.IsVisible = true;
-                        boxview_2.IsVisible = true;
-                        grid.IsVisible = true;
-                        nom_contact_select.IsVisible = true;
-
-                        anim.Pause();
-                        stack_lottie.IsVisible = false;
-
-                        stack_all_radio.IsVisible = true;
-                        payer_par.IsVisible = true;
                     }
                 }
             }
@@ -1006,6 +996,21 @@ namespace Teldara.Pages
                 GoogleAnalytics.Current.Tracker.SendException(ex, true);
                 await DisplayAlert("", "Erreur dans le traitement", "OK");
 
+            }
+            finally
+            {
+                // The form comes back in every case, so the user can correct the number or retry.
+                stack_num.IsVisible = true;
+                montant.IsVisible = true;
+                boxview_2.IsVisible = true;
+                grid.IsVisible = true;
+                nom_contact_select.IsVisible = true;
+
+                anim.Pause();
+                stack_lottie.IsVisible = false;
+
+                stack_all_radio.IsVisible = true;
+                payer_par.IsVisible = true;
             }
         }
 
