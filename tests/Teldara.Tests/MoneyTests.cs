@@ -164,10 +164,8 @@ namespace Teldara.Tests
                 try
                 {
                     CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
-                    Settings.Connexion = "oui";
-                    Settings.ConfigLink = service.Address + "/vanilla_v2";
 
-                    Assert.Contains("<Dépenses - " + now.Month + "/" + now.Year + ">\n<1,501 FCFA>", Host.Program.Start().Show());
+                    Assert.Contains("<Dépenses - " + now.Month + "/" + now.Year + ">\n<1,501 FCFA>", TheApp.Start("oui", service.Address).Show());
                 }
                 finally
                 {
@@ -270,7 +268,7 @@ namespace Teldara.Tests
             Assert.Contains("[Saisir ici] 99887766", form);
             Assert.Contains("<Choisir le montant à envoyer>", form);
 
-            Settings.ConfigLink = TheApp.Server.Address + "/vanilla_v2";
+            TheApp.Reach();
             phone.Act("tap Choisir le montant à envoyer");
             phone.Act("answer 1 000 FCFA");
             phone.Act("tap Compte NamCrédit");
@@ -324,7 +322,7 @@ namespace Teldara.Tests
             Assert.Contains("ALERT : Erreur dans le traitement [OK]", phone.Act("tap Actualiser"));
             phone.Act("answer OK");
 
-            Settings.ConfigLink = TheApp.Server.Address + "/vanilla_v2";
+            TheApp.Reach();
             Assert.Single(Rows(phone.Act("tap Voir toutes mes transactions")));
         }
 

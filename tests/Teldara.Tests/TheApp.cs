@@ -17,11 +17,11 @@ namespace Teldara.Tests
 
         public static StubServer Server => server ?? (server = StubServer.StartAsync(0).GetAwaiter().GetResult());
 
-        /// <summary>Starts the app with the given connection state, as the Host does.</summary>
-        public static Phone Start(string connexion = "")
+        /// <summary>Starts the app with the given connection state, as the Host does, pointed at this run's service unless another is named.</summary>
+        public static Phone Start(string connexion = "", string service = null)
         {
             Settings.Connexion = connexion;
-            Settings.ConfigLink = Server.Address + "/vanilla_v2";
+            Reach(service);
             Settings.CountryLink = Server.Address;
             return Host.Program.Start();
         }
@@ -30,6 +30,12 @@ namespace Teldara.Tests
         public static string NewEmail()
         {
             return "client" + Guid.NewGuid().ToString("N").Substring(0, 8) + "@mail.example.info";
+        }
+
+        /// <summary>Points the app at a service's config address: this run's, unless another is named.</summary>
+        public static void Reach(string service = null)
+        {
+            Settings.ConfigLink = (service ?? Server.Address) + "/vanilla_v2";
         }
 
         /// <summary>Points the app at a config address the service doesn't serve, so that every service call fails.</summary>

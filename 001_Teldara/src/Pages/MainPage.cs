@@ -686,7 +686,8 @@ namespace Teldara.Pages
 					// Month match compares month names and the year, so only the current month of
 					// this year counts toward the total. DateTime.Parse uses the current culture, so
 					// datetransaction must be in a format that culture reads.
-					if(ci.DateTimeFormat.GetMonthName(DateTime.Now.Month) == ci.DateTimeFormat.GetMonthName(DateTime.Parse(trans.datetransaction).Month) && DateTime.Parse(trans.datetransaction).Year == DateTime.Now.Year)
+					DateTime date = DateTime.Parse(trans.datetransaction);
+					if(ci.DateTimeFormat.GetMonthName(DateTime.Now.Month) == ci.DateTimeFormat.GetMonthName(date.Month) && date.Year == DateTime.Now.Year)
 					{
 						if (Device.RuntimePlatform == "Android")
 						{

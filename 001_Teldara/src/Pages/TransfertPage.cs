@@ -47,8 +47,7 @@ namespace Teldara.Pages
 
         PermissionStatus status;
         /// <summary>
-        /// Static, so the last accepted numeric entry is shared by every instance of this popup and
-        /// survives after it closes.
+        /// The last accepted numeric entry of this popup; a new popup starts without one.
         /// </summary>
         public int num_temp;
 
