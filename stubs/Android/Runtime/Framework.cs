@@ -80,7 +80,7 @@ namespace Android.Runtime
 			// activity that started it hears of it through onActivityResult.
 			Jvm.Define ("android/app/Activity", "android/content/Context")
 				.Method ("startActivityForResult", "(Landroid/content/Intent;I)V", (self, a) => {
-					var started = Jvm.New ((string) ((JObject) a [0]).Get<string> ("component"), "()V");
+					var started = Jvm.New (((JObject) a [0]).Get<string> ("component"), "()V");
 					started.Set ("intent", a [0]).Set ("caller", self).Set ("requestCode", a [1]).Set ("resultCode", ResultCanceled);
 					Jvm.Call (started, "onCreate", "(Landroid/os/Bundle;)V", new object [] { null });
 					return null;

@@ -198,10 +198,8 @@ namespace Android.Runtime
 		{
 			if (classes.TryGetValue (name, out var javaClass))
 				return javaClass;
-			if (name.StartsWith ("[")) {
-				javaClass = Define (name);
-				return javaClass;
-			}
+			if (name.StartsWith ("["))
+				return Define (name);
 			return JavaPeers.ClassForName (name) ?? throw new TypeLoadException ("No Java class " + name + " in the stand-in runtime.");
 		}
 
