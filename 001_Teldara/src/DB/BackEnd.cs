@@ -73,18 +73,14 @@ namespace Teldara.DB
                 // marshalled back to it.
                 HttpResponseMessage response = await httpClient.PostAsync(uri, content).ConfigureAwait(continueOnCapturedContext: false);
 
-                var headers = response.Content.Headers;
-
                 var threadJob = await response.Content.ReadAsStringAsync();
 
                 //Check errors
 
-                MessageError messageError = new MessageError();
-
                 // Success is judged from the "status" field in the JSON body, not from the HTTP
                 // status code. A body without that field deserializes to status 0 and takes the
                 // error branch.
-                messageError = JsonConvert.DeserializeObject<MessageError>(threadJob);
+                MessageError messageError = JsonConvert.DeserializeObject<MessageError>(threadJob);
 
                 // Creation is acknowledged with 201 here, whereas most other calls expect 200.
                 if (messageError.status != 201)
@@ -132,15 +128,11 @@ namespace Teldara.DB
                 httpClient.DefaultRequestHeaders.Add("Client-Service", "YOUR_CLIENT_SERVICE");
                 HttpResponseMessage response = await httpClient.PostAsync(uri, content).ConfigureAwait(continueOnCapturedContext: false);
 
-                var headers = response.Content.Headers;
-
                 var threadJob = await response.Content.ReadAsStringAsync();
 
                 //Check errors
 
-                MessageError messageError = new MessageError();
-
-                messageError = JsonConvert.DeserializeObject<MessageError>(threadJob);
+                MessageError messageError = JsonConvert.DeserializeObject<MessageError>(threadJob);
 
                 // A body status of 200 means success; 401 returns "401", and any other status
                 // returns the server's message.
@@ -163,11 +155,9 @@ namespace Teldara.DB
                     if (messageError.status == 200)
                     {
 
-                        var socpe = new TokenRecupContains();
-
                         // The same body is parsed a second time with the fuller shape that carries
                         // the token and the client id.
-                        socpe = JsonConvert.DeserializeObject<TokenRecupContains>(threadJob);
+                        var socpe = JsonConvert.DeserializeObject<TokenRecupContains>(threadJob);
 
                         // These four Settings writes happen only on a successful login. After a
                         // failed attempt, Settings keeps whatever session it held before.
@@ -211,17 +201,14 @@ namespace Teldara.DB
                 httpClient.DefaultRequestHeaders.Add("User-ID", Settings.Id);
                 HttpResponseMessage response = await httpClient.GetAsync(uri).ConfigureAwait(continueOnCapturedContext: false);
 
-                var headers = response.Content.Headers;
-
                 var threadJob = await response.Content.ReadAsStringAsync();
 
                 // Here success is judged from the HTTP reason phrase text, not from a status in
                 // the body. An "OK" phrase is required.
                 if (response.ReasonPhrase != "OK")
                 {
-                    MessageError messageError = new MessageError();
                     // The error body is parsed but its content is not returned.
-                    messageError = JsonConvert.DeserializeObject<MessageError>(threadJob);
+                    MessageError messageError = JsonConvert.DeserializeObject<MessageError>(threadJob);
 
                     return clientt;
                 }
@@ -257,15 +244,11 @@ namespace Teldara.DB
                 StringContent content = new StringContent(body, System.Text.Encoding.UTF8, "application/json");
                 HttpResponseMessage response = await httpClient.PostAsync(uri, content).ConfigureAwait(continueOnCapturedContext: false);
 
-                var headers = response.Content.Headers;
-
                 var threadJob = await response.Content.ReadAsStringAsync();
 
                 //Check errors
 
-                MessageError messageError = new MessageError();
-
-                messageError = JsonConvert.DeserializeObject<MessageError>(threadJob);
+                MessageError messageError = JsonConvert.DeserializeObject<MessageError>(threadJob);
 
                 if (messageError.status != 200)
                 {
@@ -320,15 +303,11 @@ namespace Teldara.DB
                 StringContent content = new StringContent(body, System.Text.Encoding.UTF8, "application/json");
                 HttpResponseMessage response = await httpClient.PostAsync(uri, content).ConfigureAwait(continueOnCapturedContext: false);
 
-                var headers = response.Content.Headers;
-
                 var threadJob = await response.Content.ReadAsStringAsync();
 
                 //Check errors
 
-                MessageError messageError = new MessageError();
-
-                messageError = JsonConvert.DeserializeObject<MessageError>(threadJob);
+                MessageError messageError = JsonConvert.DeserializeObject<MessageError>(threadJob);
 
                 if (messageError.status != 200)
                 {
@@ -365,15 +344,11 @@ namespace Teldara.DB
                 StringContent content = new StringContent(body, System.Text.Encoding.UTF8, "application/json");
                 HttpResponseMessage response = await httpClient.PostAsync(uri, content).ConfigureAwait(continueOnCapturedContext: false);
 
-                var headers = response.Content.Headers;
-
                 var threadJob = await response.Content.ReadAsStringAsync();
 
                 //Check errors
 
-                MessageError messageError = new MessageError();
-
-                messageError = JsonConvert.DeserializeObject<MessageError>(threadJob);
+                MessageError messageError = JsonConvert.DeserializeObject<MessageError>(threadJob);
 
                 if (messageError.status != 200)
                 {
@@ -410,15 +385,11 @@ namespace Teldara.DB
                 StringContent content = new StringContent(body, System.Text.Encoding.UTF8, "application/json");
                 HttpResponseMessage response = await httpClient.PutAsync(uri, content).ConfigureAwait(continueOnCapturedContext: false);
 
-                var headers = response.Content.Headers;
-
                 var threadJob = await response.Content.ReadAsStringAsync();
 
                 //Check errors
 
-                MessageError messageError = new MessageError();
-
-                messageError = JsonConvert.DeserializeObject<MessageError>(threadJob);
+                MessageError messageError = JsonConvert.DeserializeObject<MessageError>(threadJob);
 
                 if (messageError.status != 200)
                 {
@@ -456,15 +427,11 @@ namespace Teldara.DB
                 StringContent content = new StringContent(body, System.Text.Encoding.UTF8, "application/json");
                 HttpResponseMessage response = await httpClient.PutAsync(uri, content).ConfigureAwait(continueOnCapturedContext: false);
 
-                var headers = response.Content.Headers;
-
                 var threadJob = await response.Content.ReadAsStringAsync();
 
                 //Check errors
 
-                MessageError messageError = new MessageError();
-
-                messageError = JsonConvert.DeserializeObject<MessageError>(threadJob);
+                MessageError messageError = JsonConvert.DeserializeObject<MessageError>(threadJob);
 
                 if (messageError.status != 200)
                 {
@@ -517,15 +484,11 @@ namespace Teldara.DB
                 StringContent content = new StringContent(body, System.Text.Encoding.UTF8, "application/json");
                 HttpResponseMessage response = await httpClient.PostAsync(uri, content).ConfigureAwait(continueOnCapturedContext: false);
 
-                var headers = response.Content.Headers;
-
                 var threadJob = await response.Content.ReadAsStringAsync();
 
                 //Check errors
 
-                MessageError messageError = new MessageError();
-
-                messageError = JsonConvert.DeserializeObject<MessageError>(threadJob);
+                MessageError messageError = JsonConvert.DeserializeObject<MessageError>(threadJob);
 
                 if (messageError.status != 200)
                 {
@@ -575,15 +538,11 @@ namespace Teldara.DB
                 StringContent content = new StringContent(body, System.Text.Encoding.UTF8, "application/json");
                 HttpResponseMessage response = await httpClient.PostAsync(uri, content).ConfigureAwait(continueOnCapturedContext: false);
 
-                var headers = response.Content.Headers;
-
                 var threadJob = await response.Content.ReadAsStringAsync();
 
                 //Check errors
 
-                MessageError messageError = new MessageError();
-
-                messageError = JsonConvert.DeserializeObject<MessageError>(threadJob);
+                MessageError messageError = JsonConvert.DeserializeObject<MessageError>(threadJob);
 
                 if (messageError.status != 200)
                 {
@@ -632,16 +591,13 @@ namespace Teldara.DB
                 httpClient.DefaultRequestHeaders.Add("User-ID", Settings.Id);
                 HttpResponseMessage response = await httpClient.GetAsync(uri).ConfigureAwait(continueOnCapturedContext: false);
 
-                var headers = response.Content.Headers;
-
                 var threadJob = await response.Content.ReadAsStringAsync();
 
                 //Check errors
 
                 if (response.ReasonPhrase != "OK")
                 {
-                    MessageError messageError = new MessageError();
-                    messageError = JsonConvert.DeserializeObject<MessageError>(threadJob);
+                    MessageError messageError = JsonConvert.DeserializeObject<MessageError>(threadJob);
 
                     return detailsReclamation;
                 }
@@ -705,27 +661,22 @@ namespace Teldara.DB
                 httpClient.DefaultRequestHeaders.Add("User-ID", Settings.Id);
                 HttpResponseMessage response = await httpClient.GetAsync(uri).ConfigureAwait(continueOnCapturedContext: false);
 
-                var headers = response.Content.Headers;
-
                 var threadJob = await response.Content.ReadAsStringAsync();
 
                 //Check errors
 
                 if (response.ReasonPhrase != "OK")
                 {
-                    MessageError messageError = new MessageError();
-                    messageError = JsonConvert.DeserializeObject<MessageError>(threadJob);
+                    MessageError messageError = JsonConvert.DeserializeObject<MessageError>(threadJob);
                     return messageError.status.ToString();
                 }
                 else
                 {
-                    List<Operations> listmontant = new List<Operations>();
-                    listmontant = JsonConvert.DeserializeObject<List<Operations>>(threadJob);
+                    List<Operations> listmontant = JsonConvert.DeserializeObject<List<Operations>>(threadJob);
                     // This appended Operations has a null libelle, so the filter below never
                     // selects it, because type.ToUpper() is never null.
                     listmontant.Add(clientt);
-                    List<Operations> FilteredList = new List<Operations>();
-                    FilteredList = listmontant.FindAll(delegate (Operations bk)
+                    List<Operations> FilteredList = listmontant.FindAll(delegate (Operations bk)
                     {
                         return bk.libelle == type.ToUpper();
                     });
@@ -769,15 +720,11 @@ namespace Teldara.DB
                 StringContent content = new StringContent(body, System.Text.Encoding.UTF8, "application/json");
                 HttpResponseMessage response = await httpClient.PostAsync(uri, content).ConfigureAwait(continueOnCapturedContext: false);
 
-                var headers = response.Content.Headers;
-
                 var threadJob = await response.Content.ReadAsStringAsync();
 
                 //Check errors
 
-                MessageError messageError = new MessageError();
-
-                messageError = JsonConvert.DeserializeObject<MessageError>(threadJob);
+                MessageError messageError = JsonConvert.DeserializeObject<MessageError>(threadJob);
 
                 if (messageError.status != 201)
                 {
@@ -827,15 +774,11 @@ namespace Teldara.DB
                 StringContent content = new StringContent(body, System.Text.Encoding.UTF8, "application/json");
                 HttpResponseMessage response = await httpClient.PostAsync(uri, content).ConfigureAwait(continueOnCapturedContext: false);
 
-                var headers = response.Content.Headers;
-
                 var threadJob = await response.Content.ReadAsStringAsync();
 
                 //Check errors
 
-                MessageError messageError = new MessageError();
-
-                messageError = JsonConvert.DeserializeObject<MessageError>(threadJob);
+                MessageError messageError = JsonConvert.DeserializeObject<MessageError>(threadJob);
 
                 if (messageError.status != 201)
                 {
@@ -896,8 +839,6 @@ namespace Teldara.DB
                 httpClient.DefaultRequestHeaders.Add("token", Settings.Token);
                 httpClient.DefaultRequestHeaders.Add("User-ID", Settings.Id);
                 HttpResponseMessage response = await httpClient.GetAsync(uri).ConfigureAwait(continueOnCapturedContext: false);
-
-                var headers = response.Content.Headers;
 
                 var threadJob = await response.Content.ReadAsStringAsync();
 
@@ -960,15 +901,11 @@ namespace Teldara.DB
                 httpClient.DefaultRequestHeaders.Add("User-ID", Settings.Id);
                 HttpResponseMessage response = await httpClient.PostAsync(uri, content).ConfigureAwait(continueOnCapturedContext: false);
 
-                var headers = response.Content.Headers;
-
                 var threadJob = await response.Content.ReadAsStringAsync();
 
                 //Check errors
 
-                MessageError messageError = new MessageError();
-
-                messageError = JsonConvert.DeserializeObject<MessageError>(threadJob);
+                MessageError messageError = JsonConvert.DeserializeObject<MessageError>(threadJob);
 
                 if (messageError.status != 200)
                 {
@@ -1012,15 +949,11 @@ namespace Teldara.DB
                 httpClient.DefaultRequestHeaders.Add("Client-Service", "YOUR_CLIENT_SERVICE");
                 HttpResponseMessage response = await httpClient.PostAsync(uri, content).ConfigureAwait(continueOnCapturedContext: false);
 
-                var headers = response.Content.Headers;
-
                 var threadJob = await response.Content.ReadAsStringAsync();
 
                 //Check errors
 
-                MessageError messageError = new MessageError();
-
-                messageError = JsonConvert.DeserializeObject<MessageError>(threadJob);
+                MessageError messageError = JsonConvert.DeserializeObject<MessageError>(threadJob);
 
                 if (messageError.status != 200)
                 {
@@ -1047,7 +980,6 @@ namespace Teldara.DB
         public async Task<IEnumerable<ObservableGroupCollection<string, MesTransactions2>>> MesTransaction()
         {
             url_base = await GetLink();
-            MesTransactions mesTransactions = new MesTransactions();
             HttpClient httpClient = new HttpClient();
             Uri uri = new Uri(url_base + "/transaction/mestransactions/" + Settings.Id);
             try
@@ -1058,23 +990,19 @@ namespace Teldara.DB
                 httpClient.DefaultRequestHeaders.Add("User-ID", Settings.Id);
                 HttpResponseMessage response = await httpClient.GetAsync(uri).ConfigureAwait(continueOnCapturedContext: false);
 
-                var headers = response.Content.Headers;
-
                 var threadJob = await response.Content.ReadAsStringAsync();
 
                 //Check errors
 
                 if (response.ReasonPhrase != "OK")
                 {
-                    MessageError messageError = new MessageError();
-                    messageError = JsonConvert.DeserializeObject<MessageError>(threadJob);
+                    MessageError messageError = JsonConvert.DeserializeObject<MessageError>(threadJob);
 
                     return null;
                 }
                 else
                 {
-                    List<MesTransactions> mesTransactions2 = new List<MesTransactions>();
-                    mesTransactions2 = JsonConvert.DeserializeObject<List<MesTransactions>>(threadJob);
+                    List<MesTransactions> mesTransactions2 = JsonConvert.DeserializeObject<List<MesTransactions>>(threadJob);
 
                     DataBase dataBase = new DataBase();
 
@@ -1095,7 +1023,6 @@ namespace Teldara.DB
         public async Task<IEnumerable<ObservableGroupCollection<string, MesTransactions2>>> MesTransaction3(string type)
         {
             url_base = await GetLink();
-            MesTransactions mesTransactions = new MesTransactions();
             HttpClient httpClient = new HttpClient();
             Uri uri = new Uri(url_base + "/transaction/mestransactions/" + Settings.Id);
             try
@@ -1106,23 +1033,19 @@ namespace Teldara.DB
                 httpClient.DefaultRequestHeaders.Add("User-ID", Settings.Id);
                 HttpResponseMessage response = await httpClient.GetAsync(uri).ConfigureAwait(continueOnCapturedContext: false);
 
-                var headers = response.Content.Headers;
-
                 var threadJob = await response.Content.ReadAsStringAsync();
 
                 //Check errors
 
                 if (response.ReasonPhrase != "OK")
                 {
-                    MessageError messageError = new MessageError();
-                    messageError = JsonConvert.DeserializeObject<MessageError>(threadJob);
+                    MessageError messageError = JsonConvert.DeserializeObject<MessageError>(threadJob);
 
                     return null;
                 }
                 else
                 {
-                    List<MesTransactions> mesTransactions2 = new List<MesTransactions>();
-                    mesTransactions2 = JsonConvert.DeserializeObject<List<MesTransactions>>(threadJob);
+                    List<MesTransactions> mesTransactions2 = JsonConvert.DeserializeObject<List<MesTransactions>>(threadJob);
 
                     DataBase dataBase = new DataBase();
 
@@ -1142,7 +1065,6 @@ namespace Teldara.DB
         public async Task<List<MesTransactions>> MesTransaction2()
         {
             url_base = await GetLink();
-            MesTransactions mesTransactions = new MesTransactions();
             HttpClient httpClient = new HttpClient();
             Uri uri = new Uri(url_base + "/transaction/mestransactions/" + Settings.Id);
             try
@@ -1153,16 +1075,13 @@ namespace Teldara.DB
                 httpClient.DefaultRequestHeaders.Add("User-ID", Settings.Id);
                 HttpResponseMessage response = await httpClient.GetAsync(uri).ConfigureAwait(continueOnCapturedContext: false);
 
-                var headers = response.Content.Headers;
-
                 var threadJob = await response.Content.ReadAsStringAsync();
 
                 //Check errors
 
                 if (response.ReasonPhrase != "OK")
                 {
-                    MessageError messageError = new MessageError();
-                    messageError = JsonConvert.DeserializeObject<MessageError>(threadJob);
+                    MessageError messageError = JsonConvert.DeserializeObject<MessageError>(threadJob);
 
                     return null;
                 }
@@ -1196,16 +1115,13 @@ namespace Teldara.DB
                 httpClient.DefaultRequestHeaders.Add("User-ID", Settings.Id);
                 HttpResponseMessage response = await httpClient.GetAsync(uri).ConfigureAwait(continueOnCapturedContext: false);
 
-                var headers = response.Content.Headers;
-
                 var threadJob = await response.Content.ReadAsStringAsync();
 
                 //Check errors
 
                 if (response.ReasonPhrase != "OK")
                 {
-                    MessageError messageError = new MessageError();
-                    messageError = JsonConvert.DeserializeObject<MessageError>(threadJob);
+                    MessageError messageError = JsonConvert.DeserializeObject<MessageError>(threadJob);
 
                     return clientt;
                 }
@@ -1253,7 +1169,6 @@ namespace Teldara.DB
             // The base address is fetched but not used by this method.
             url_base = await GetLink();
             var content = await new System.Net.Http.HttpClient().GetStringAsync(url);
-            var debts = new IndicatifCode();
             var debt = JsonConvert.DeserializeObject<IndicatifCode>(content);
             var result = new List<IndicatifList>();
 
@@ -1279,7 +1194,6 @@ namespace Teldara.DB
             var content1 = await DownloadDataAsync(url1);
             var content = await new System.Net.Http.HttpClient().GetStringAsync(url2);
 
-            var debts = new IndicatifCode();
             var debt = JsonConvert.DeserializeObject<IndicatifCode>(content);
 
             var result = new List<IndicatifList>();
