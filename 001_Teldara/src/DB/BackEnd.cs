@@ -73,14 +73,14 @@ namespace Teldara.DB
                 // marshalled back to it.
                 HttpResponseMessage response = await httpClient.PostAsync(uri, content).ConfigureAwait(continueOnCapturedContext: false);
 
-                var threadJob = await response.Content.ReadAsStringAsync();
+                var json = await response.Content.ReadAsStringAsync();
 
                 //Check errors
 
                 // Success is judged from the "status" field in the JSON body, not from the HTTP
                 // status code. A body without that field deserializes to status 0 and takes the
                 // error branch.
-                MessageError messageError = JsonConvert.DeserializeObject<MessageError>(threadJob);
+                MessageError messageError = JsonConvert.DeserializeObject<MessageError>(json);
 
                 // Creation is acknowledged with 201 here, whereas most other calls expect 200.
                 if (messageError.status != 201)
@@ -128,11 +128,11 @@ namespace Teldara.DB
                 httpClient.DefaultRequestHeaders.Add("Client-Service", "YOUR_CLIENT_SERVICE");
                 HttpResponseMessage response = await httpClient.PostAsync(uri, content).ConfigureAwait(continueOnCapturedContext: false);
 
-                var threadJob = await response.Content.ReadAsStringAsync();
+                var json = await response.Content.ReadAsStringAsync();
 
                 //Check errors
 
-                MessageError messageError = JsonConvert.DeserializeObject<MessageError>(threadJob);
+                MessageError messageError = JsonConvert.DeserializeObject<MessageError>(json);
 
                 // A body status of 200 means success; 401 returns "401", and any other status
                 // returns the server's message.
@@ -157,14 +157,14 @@ namespace Teldara.DB
 
                         // The same body is parsed a second time with the fuller shape that carries
                         // the token and the client id.
-                        var socpe = JsonConvert.DeserializeObject<TokenRecupContains>(threadJob);
+                        var tokenRecup = JsonConvert.DeserializeObject<TokenRecupContains>(json);
 
                         // These four Settings writes happen only on a successful login. After a
                         // failed attempt, Settings keeps whatever session it held before.
-                        Settings.Token = socpe.token;
-                        Settings.Status = socpe.status.ToString();
-                        Settings.Message = socpe.message;
-                        Settings.Id = socpe.id;
+                        Settings.Token = tokenRecup.token;
+                        Settings.Status = tokenRecup.status.ToString();
+                        Settings.Message = tokenRecup.message;
+                        Settings.Id = tokenRecup.id;
                         return response.ReasonPhrase;
                     }
                     else
@@ -188,7 +188,7 @@ namespace Teldara.DB
         public async Task<Client> GetClientDetails()
         {
             url_base = await GetLink();
-            Client clientt = new Client();
+            Client client = new Client();
             HttpClient httpClient = new HttpClient();
             Uri uri = new Uri(url_base + "client/detail/" + Settings.Id);
             try
@@ -201,26 +201,26 @@ namespace Teldara.DB
                 httpClient.DefaultRequestHeaders.Add("User-ID", Settings.Id);
                 HttpResponseMessage response = await httpClient.GetAsync(uri).ConfigureAwait(continueOnCapturedContext: false);
 
-                var threadJob = await response.Content.ReadAsStringAsync();
+                var json = await response.Content.ReadAsStringAsync();
 
                 // Here success is judged from the HTTP reason phrase text, not from a status in
                 // the body. An "OK" phrase is required.
                 if (response.ReasonPhrase != "OK")
                 {
                     // The error body is parsed but its content is not returned.
-                    MessageError messageError = JsonConvert.DeserializeObject<MessageError>(threadJob);
+                    MessageError messageError = JsonConvert.DeserializeObject<MessageError>(json);
 
-                    return clientt;
+                    return client;
                 }
                 else
                 {
-                    return JsonConvert.DeserializeObject<Client>(threadJob);
+                    return JsonConvert.DeserializeObject<Client>(json);
                 }
             }
             catch (Exception ex)
             {
                 GoogleAnalytics.Current.Tracker.SendException(ex, true);
-                return clientt;
+                return client;
             }
         }
 
@@ -244,11 +244,11 @@ namespace Teldara.DB
                 StringContent content = new StringContent(body, System.Text.Encoding.UTF8, "application/json");
                 HttpResponseMessage response = await httpClient.PostAsync(uri, content).ConfigureAwait(continueOnCapturedContext: false);
 
-                var threadJob = await response.Content.ReadAsStringAsync();
+                var json = await response.Content.ReadAsStringAsync();
 
                 //Check errors
 
-                MessageError messageError = JsonConvert.DeserializeObject<MessageError>(threadJob);
+                MessageError messageError = JsonConvert.DeserializeObject<MessageError>(json);
 
                 if (messageError.status != 200)
                 {
@@ -303,11 +303,11 @@ namespace Teldara.DB
                 StringContent content = new StringContent(body, System.Text.Encoding.UTF8, "application/json");
                 HttpResponseMessage response = await httpClient.PostAsync(uri, content).ConfigureAwait(continueOnCapturedContext: false);
 
-                var threadJob = await response.Content.ReadAsStringAsync();
+                var json = await response.Content.ReadAsStringAsync();
 
                 //Check errors
 
-                MessageError messageError = JsonConvert.DeserializeObject<MessageError>(threadJob);
+                MessageError messageError = JsonConvert.DeserializeObject<MessageError>(json);
 
                 if (messageError.status != 200)
                 {
@@ -344,11 +344,11 @@ namespace Teldara.DB
                 StringContent content = new StringContent(body, System.Text.Encoding.UTF8, "application/json");
                 HttpResponseMessage response = await httpClient.PostAsync(uri, content).ConfigureAwait(continueOnCapturedContext: false);
 
-                var threadJob = await response.Content.ReadAsStringAsync();
+                var json = await response.Content.ReadAsStringAsync();
 
                 //Check errors
 
-                MessageError messageError = JsonConvert.DeserializeObject<MessageError>(threadJob);
+                MessageError messageError = JsonConvert.DeserializeObject<MessageError>(json);
 
                 if (messageError.status != 200)
                 {
@@ -385,11 +385,11 @@ namespace Teldara.DB
                 StringContent content = new StringContent(body, System.Text.Encoding.UTF8, "application/json");
                 HttpResponseMessage response = await httpClient.PutAsync(uri, content).ConfigureAwait(continueOnCapturedContext: false);
 
-                var threadJob = await response.Content.ReadAsStringAsync();
+                var json = await response.Content.ReadAsStringAsync();
 
                 //Check errors
 
-                MessageError messageError = JsonConvert.DeserializeObject<MessageError>(threadJob);
+                MessageError messageError = JsonConvert.DeserializeObject<MessageError>(json);
 
                 if (messageError.status != 200)
                 {
@@ -427,11 +427,11 @@ namespace Teldara.DB
                 StringContent content = new StringContent(body, System.Text.Encoding.UTF8, "application/json");
                 HttpResponseMessage response = await httpClient.PutAsync(uri, content).ConfigureAwait(continueOnCapturedContext: false);
 
-                var threadJob = await response.Content.ReadAsStringAsync();
+                var json = await response.Content.ReadAsStringAsync();
 
                 //Check errors
 
-                MessageError messageError = JsonConvert.DeserializeObject<MessageError>(threadJob);
+                MessageError messageError = JsonConvert.DeserializeObject<MessageError>(json);
 
                 if (messageError.status != 200)
                 {
@@ -484,11 +484,11 @@ namespace Teldara.DB
                 StringContent content = new StringContent(body, System.Text.Encoding.UTF8, "application/json");
                 HttpResponseMessage response = await httpClient.PostAsync(uri, content).ConfigureAwait(continueOnCapturedContext: false);
 
-                var threadJob = await response.Content.ReadAsStringAsync();
+                var json = await response.Content.ReadAsStringAsync();
 
                 //Check errors
 
-                MessageError messageError = JsonConvert.DeserializeObject<MessageError>(threadJob);
+                MessageError messageError = JsonConvert.DeserializeObject<MessageError>(json);
 
                 if (messageError.status != 200)
                 {
@@ -538,11 +538,11 @@ namespace Teldara.DB
                 StringContent content = new StringContent(body, System.Text.Encoding.UTF8, "application/json");
                 HttpResponseMessage response = await httpClient.PostAsync(uri, content).ConfigureAwait(continueOnCapturedContext: false);
 
-                var threadJob = await response.Content.ReadAsStringAsync();
+                var json = await response.Content.ReadAsStringAsync();
 
                 //Check errors
 
-                MessageError messageError = JsonConvert.DeserializeObject<MessageError>(threadJob);
+                MessageError messageError = JsonConvert.DeserializeObject<MessageError>(json);
 
                 if (messageError.status != 200)
                 {
@@ -591,19 +591,19 @@ namespace Teldara.DB
                 httpClient.DefaultRequestHeaders.Add("User-ID", Settings.Id);
                 HttpResponseMessage response = await httpClient.GetAsync(uri).ConfigureAwait(continueOnCapturedContext: false);
 
-                var threadJob = await response.Content.ReadAsStringAsync();
+                var json = await response.Content.ReadAsStringAsync();
 
                 //Check errors
 
                 if (response.ReasonPhrase != "OK")
                 {
-                    MessageError messageError = JsonConvert.DeserializeObject<MessageError>(threadJob);
+                    MessageError messageError = JsonConvert.DeserializeObject<MessageError>(json);
 
                     return detailsReclamation;
                 }
                 else
                 {
-                    return JsonConvert.DeserializeObject<List<DetailsReclamation>>(threadJob);
+                    return JsonConvert.DeserializeObject<List<DetailsReclamation>>(json);
                 }
             }
             catch (Exception ex)
@@ -649,7 +649,7 @@ namespace Teldara.DB
             }
 
 
-            Operations clientt = new Operations();
+            Operations emptyOperation = new Operations();
             url_base = await GetLink();
             HttpClient httpClient = new HttpClient();
             Uri uri = new Uri(url_base + "/transaction/operations");
@@ -661,30 +661,30 @@ namespace Teldara.DB
                 httpClient.DefaultRequestHeaders.Add("User-ID", Settings.Id);
                 HttpResponseMessage response = await httpClient.GetAsync(uri).ConfigureAwait(continueOnCapturedContext: false);
 
-                var threadJob = await response.Content.ReadAsStringAsync();
+                var json = await response.Content.ReadAsStringAsync();
 
                 //Check errors
 
                 if (response.ReasonPhrase != "OK")
                 {
-                    MessageError messageError = JsonConvert.DeserializeObject<MessageError>(threadJob);
+                    MessageError messageError = JsonConvert.DeserializeObject<MessageError>(json);
                     return messageError.status.ToString();
                 }
                 else
                 {
-                    List<Operations> listmontant = JsonConvert.DeserializeObject<List<Operations>>(threadJob);
+                    List<Operations> operations = JsonConvert.DeserializeObject<List<Operations>>(json);
                     // This appended Operations has a null libelle, so the filter below never
                     // selects it, because type.ToUpper() is never null.
-                    listmontant.Add(clientt);
-                    List<Operations> FilteredList = listmontant.FindAll(delegate (Operations bk)
+                    operations.Add(emptyOperation);
+                    List<Operations> FilteredList = operations.FindAll(delegate (Operations bk)
                     {
                         return bk.libelle == type.ToUpper();
                     });
                     string id = "";
                     // When several operations share the label, the id of the last one is returned.
-                    foreach (var client in FilteredList)
+                    foreach (var operation in FilteredList)
                     {
-                        id = client.id;
+                        id = operation.id;
                     }
                     return id;
                 }
@@ -720,11 +720,11 @@ namespace Teldara.DB
                 StringContent content = new StringContent(body, System.Text.Encoding.UTF8, "application/json");
                 HttpResponseMessage response = await httpClient.PostAsync(uri, content).ConfigureAwait(continueOnCapturedContext: false);
 
-                var threadJob = await response.Content.ReadAsStringAsync();
+                var json = await response.Content.ReadAsStringAsync();
 
                 //Check errors
 
-                MessageError messageError = JsonConvert.DeserializeObject<MessageError>(threadJob);
+                MessageError messageError = JsonConvert.DeserializeObject<MessageError>(json);
 
                 if (messageError.status != 201)
                 {
@@ -774,11 +774,11 @@ namespace Teldara.DB
                 StringContent content = new StringContent(body, System.Text.Encoding.UTF8, "application/json");
                 HttpResponseMessage response = await httpClient.PostAsync(uri, content).ConfigureAwait(continueOnCapturedContext: false);
 
-                var threadJob = await response.Content.ReadAsStringAsync();
+                var json = await response.Content.ReadAsStringAsync();
 
                 //Check errors
 
-                MessageError messageError = JsonConvert.DeserializeObject<MessageError>(threadJob);
+                MessageError messageError = JsonConvert.DeserializeObject<MessageError>(json);
 
                 if (messageError.status != 201)
                 {
@@ -829,7 +829,7 @@ namespace Teldara.DB
         public async Task<List<MontantByOpe>> GetMontantByOperations(string id, string numero)
         {
             url_base = await GetLink();
-            List<MontantByOpe> clientt = new List<MontantByOpe>();
+            List<MontantByOpe> montants = new List<MontantByOpe>();
             HttpClient httpClient = new HttpClient();
             Uri uri = new Uri(url_base + "/transaction/montantoperation/" + id + "?numero=" + Uri.EscapeDataString(numero));
             try
@@ -840,14 +840,14 @@ namespace Teldara.DB
                 httpClient.DefaultRequestHeaders.Add("User-ID", Settings.Id);
                 HttpResponseMessage response = await httpClient.GetAsync(uri).ConfigureAwait(continueOnCapturedContext: false);
 
-                var threadJob = await response.Content.ReadAsStringAsync();
+                var json = await response.Content.ReadAsStringAsync();
 
-                return JsonConvert.DeserializeObject<List<MontantByOpe>>(threadJob);
+                return JsonConvert.DeserializeObject<List<MontantByOpe>>(json);
             }
             catch (Exception ex)
             {
                 GoogleAnalytics.Current.Tracker.SendException(ex, true);
-                return clientt;
+                return montants;
             }
         }
 
@@ -901,11 +901,11 @@ namespace Teldara.DB
                 httpClient.DefaultRequestHeaders.Add("User-ID", Settings.Id);
                 HttpResponseMessage response = await httpClient.PostAsync(uri, content).ConfigureAwait(continueOnCapturedContext: false);
 
-                var threadJob = await response.Content.ReadAsStringAsync();
+                var json = await response.Content.ReadAsStringAsync();
 
                 //Check errors
 
-                MessageError messageError = JsonConvert.DeserializeObject<MessageError>(threadJob);
+                MessageError messageError = JsonConvert.DeserializeObject<MessageError>(json);
 
                 if (messageError.status != 200)
                 {
@@ -949,11 +949,11 @@ namespace Teldara.DB
                 httpClient.DefaultRequestHeaders.Add("Client-Service", "YOUR_CLIENT_SERVICE");
                 HttpResponseMessage response = await httpClient.PostAsync(uri, content).ConfigureAwait(continueOnCapturedContext: false);
 
-                var threadJob = await response.Content.ReadAsStringAsync();
+                var json = await response.Content.ReadAsStringAsync();
 
                 //Check errors
 
-                MessageError messageError = JsonConvert.DeserializeObject<MessageError>(threadJob);
+                MessageError messageError = JsonConvert.DeserializeObject<MessageError>(json);
 
                 if (messageError.status != 200)
                 {
@@ -990,19 +990,19 @@ namespace Teldara.DB
                 httpClient.DefaultRequestHeaders.Add("User-ID", Settings.Id);
                 HttpResponseMessage response = await httpClient.GetAsync(uri).ConfigureAwait(continueOnCapturedContext: false);
 
-                var threadJob = await response.Content.ReadAsStringAsync();
+                var json = await response.Content.ReadAsStringAsync();
 
                 //Check errors
 
                 if (response.ReasonPhrase != "OK")
                 {
-                    MessageError messageError = JsonConvert.DeserializeObject<MessageError>(threadJob);
+                    MessageError messageError = JsonConvert.DeserializeObject<MessageError>(json);
 
                     return null;
                 }
                 else
                 {
-                    List<MesTransactions> mesTransactions2 = JsonConvert.DeserializeObject<List<MesTransactions>>(threadJob);
+                    List<MesTransactions> mesTransactions2 = JsonConvert.DeserializeObject<List<MesTransactions>>(json);
 
                     DataBase dataBase = new DataBase();
 
@@ -1033,19 +1033,19 @@ namespace Teldara.DB
                 httpClient.DefaultRequestHeaders.Add("User-ID", Settings.Id);
                 HttpResponseMessage response = await httpClient.GetAsync(uri).ConfigureAwait(continueOnCapturedContext: false);
 
-                var threadJob = await response.Content.ReadAsStringAsync();
+                var json = await response.Content.ReadAsStringAsync();
 
                 //Check errors
 
                 if (response.ReasonPhrase != "OK")
                 {
-                    MessageError messageError = JsonConvert.DeserializeObject<MessageError>(threadJob);
+                    MessageError messageError = JsonConvert.DeserializeObject<MessageError>(json);
 
                     return null;
                 }
                 else
                 {
-                    List<MesTransactions> mesTransactions2 = JsonConvert.DeserializeObject<List<MesTransactions>>(threadJob);
+                    List<MesTransactions> mesTransactions2 = JsonConvert.DeserializeObject<List<MesTransactions>>(json);
 
                     DataBase dataBase = new DataBase();
 
@@ -1075,19 +1075,19 @@ namespace Teldara.DB
                 httpClient.DefaultRequestHeaders.Add("User-ID", Settings.Id);
                 HttpResponseMessage response = await httpClient.GetAsync(uri).ConfigureAwait(continueOnCapturedContext: false);
 
-                var threadJob = await response.Content.ReadAsStringAsync();
+                var json = await response.Content.ReadAsStringAsync();
 
                 //Check errors
 
                 if (response.ReasonPhrase != "OK")
                 {
-                    MessageError messageError = JsonConvert.DeserializeObject<MessageError>(threadJob);
+                    MessageError messageError = JsonConvert.DeserializeObject<MessageError>(json);
 
                     return null;
                 }
                 else
                 {
-                    return JsonConvert.DeserializeObject<List<MesTransactions>>(threadJob);
+                    return JsonConvert.DeserializeObject<List<MesTransactions>>(json);
                 }
             }
             catch (Exception ex)
@@ -1104,7 +1104,7 @@ namespace Teldara.DB
         public async Task<ObberiaInfo> GetNums()
         {
             url_base = await GetLink();
-            ObberiaInfo clientt = new ObberiaInfo();
+            ObberiaInfo infos = new ObberiaInfo();
             HttpClient httpClient = new HttpClient();
             Uri uri = new Uri(url_base + "obberia/obberiainfo");
             try
@@ -1115,26 +1115,26 @@ namespace Teldara.DB
                 httpClient.DefaultRequestHeaders.Add("User-ID", Settings.Id);
                 HttpResponseMessage response = await httpClient.GetAsync(uri).ConfigureAwait(continueOnCapturedContext: false);
 
-                var threadJob = await response.Content.ReadAsStringAsync();
+                var json = await response.Content.ReadAsStringAsync();
 
                 //Check errors
 
                 if (response.ReasonPhrase != "OK")
                 {
-                    MessageError messageError = JsonConvert.DeserializeObject<MessageError>(threadJob);
+                    MessageError messageError = JsonConvert.DeserializeObject<MessageError>(json);
 
-                    return clientt;
+                    return infos;
                 }
                 else
                 {
-                    return JsonConvert.DeserializeObject<ObberiaInfo>(threadJob);
+                    return JsonConvert.DeserializeObject<ObberiaInfo>(json);
                 }
             }
             catch (Exception ex)
             {
                 GoogleAnalytics.Current.Tracker.SendException(ex, true);
 
-                return clientt;
+                return infos;
             }
         }
 
@@ -1169,7 +1169,7 @@ namespace Teldara.DB
             // The base address is fetched but not used by this method.
             url_base = await GetLink();
             var content = await new System.Net.Http.HttpClient().GetStringAsync(url);
-            var debt = JsonConvert.DeserializeObject<IndicatifCode>(content);
+            var indicatifCode = JsonConvert.DeserializeObject<IndicatifCode>(content);
             var result = new List<IndicatifList>();
 
             // Values must be simple tokens. A nested object or array would be stored as its JSON
@@ -1194,7 +1194,7 @@ namespace Teldara.DB
             var content1 = await DownloadDataAsync(url1);
             var content = await new System.Net.Http.HttpClient().GetStringAsync(url2);
 
-            var debt = JsonConvert.DeserializeObject<IndicatifCode>(content);
+            var indicatifCode = JsonConvert.DeserializeObject<IndicatifCode>(content);
 
             var result = new List<IndicatifList>();
             var values = JObject.Parse(content).Values();
