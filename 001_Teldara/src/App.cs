@@ -64,10 +64,6 @@ namespace Teldara
 			{
 				CrossFirebasePushNotification.Current.Subscribe("ios");
 			}
-			// The subscribed topic list is read into a local that nothing else in this method
-			// uses.
-			var topics = CrossFirebasePushNotification.Current.SubscribedTopics;
-
 			// Handlers are attached in OnStart, so they are in place only after the app has
 			// started.
 			CrossFirebasePushNotification.Current.OnTokenRefresh += (s, p) =>

@@ -21,7 +21,6 @@ namespace Teldara.Pages
         private string type_;
         public ChangePassword(string type)
         {
-            type_ = "";
             type_ = type;
             Label myTitle = new Label
             {

@@ -35,7 +35,6 @@ namespace Teldara.Pages
         /// </summary>
         public ConnexionPage(string email_inscription)
         {
-            email_inscription_ = "";
             email_inscription_ = email_inscription;
 
             #region post et masque

@@ -245,10 +245,9 @@ namespace Teldara.Pages
 
                 }, ToolbarItemOrder.Primary, 1);
                 action.IsDestructive = false;
-                ToolbarItem trier = action;
 
 
-                this.ToolbarItems.Add(trier);
+                this.ToolbarItems.Add(action);
             }
             else
             {
@@ -401,7 +400,6 @@ namespace Teldara.Pages
                     }
                 }, ToolbarItemOrder.Secondary, 1);
                 trier.IsDestructive = false;
-                ToolbarItem tri = trier;
 
                 // Secondary order 2 places Actualiser after Trier, which has order 1, in the
                 // overflow menu.
@@ -445,11 +443,10 @@ namespace Teldara.Pages
                     }
                 }, ToolbarItemOrder.Secondary, 2);
                 reload_item.IsDestructive = false;
-                ToolbarItem refresh = reload_item;
 
-                // Refresh is added before tri.
-                this.ToolbarItems.Add(refresh);
-                this.ToolbarItems.Add(tri);
+                // reload_item is added before trier.
+                this.ToolbarItems.Add(reload_item);
+                this.ToolbarItems.Add(trier);
 
             }
            

@@ -30,7 +30,6 @@ namespace Teldara.Pages
         DB.BackEnd.ObberiaInfo nums;
         public MonSoldePage(bool web_select)
         {
-            var codesUssd = new Utils.CodesUssd();
             web_Select_ = web_select;
 
             Title = "Mon Solde JalriTro";

@@ -320,21 +320,19 @@ namespace Teldara.Pages
                                         // operator cannot be checked, so the user is only warned.
                                         if (int.Parse(result[2]) == 1)
                                         {
-                                            string[] numm_ = nummm.Split('|');
-                                            if (radio_1.File == "circle_filled.png" && numm_[1].ToString() != "61501")
+                                            if (radio_1.File == "circle_filled.png" && result[1] != "61501")
                                             {
                                                 await DisplayAlert("", "Votre carte SIM actuelle n'est pas une carte SIM TOGOCEL.", "Retour");
                                                 return;
                                             }
 
-                                            if (radio_1.File == "circle_filled.png" && numm_[1].ToString() == "61501")
+                                            if (radio_1.File == "circle_filled.png" && result[1] == "61501")
                                             {
-                                                string result_ussd_ = "";
                                                 // The TMoney code appends the amount first and then
                                                 // the destination number. The Flooz code below uses
                                                 // the opposite order, number then amount, so the two
                                                 // must not be swapped.
-                                                result_ussd_ = cu.transfert_argent_compte + montant_entry.Text + "*" + nums.NUMERO_TMONEY_OBBERIA;
+                                                string result_ussd_ = cu.transfert_argent_compte + montant_entry.Text + "*" + nums.NUMERO_TMONEY_OBBERIA;
 
                                                 // RunUssd and MontantNom are set before the message
                                                 // is sent, so whatever handles the USSD code can
@@ -351,18 +349,17 @@ namespace Teldara.Pages
                                                 return;
                                             }
 
-                                            if (radio_2.File == "circle_filled.png" && numm_[1].ToString() != "61503")
+                                            if (radio_2.File == "circle_filled.png" && result[1] != "61503")
                                             {
                                                 await DisplayAlert("", "Votre carte SIM actuelle n'est pas une carte SIM MOOV.", "Retour");
                                                 return;
                                             }
 
-                                            if (radio_2.File == "circle_filled.png" && numm_[1].ToString() == "61503")
+                                            if (radio_2.File == "circle_filled.png" && result[1] == "61503")
                                             {
-                                                string result_ussd_ = "";
                                                 // Flooz order: destination number, then "*", then
                                                 // the amount, appended to the Moov prefix.
-                                                result_ussd_ = cu.transfert_argent_compte_moov + nums.NUMERO_FLOZ_OBBERIA + "*" + montant_entry.Text;
+                                                string result_ussd_ = cu.transfert_argent_compte_moov + nums.NUMERO_FLOZ_OBBERIA + "*" + montant_entry.Text;
 
                                                 Helpers.Settings.RunUssd = "run";
                                                 Helpers.Settings.MontantNom = montant_entry.Text;
@@ -380,10 +377,9 @@ namespace Teldara.Pages
                                             if (radio_1.File == "circle_filled.png")
                                             {
 
-                                                string result_ussd_ = "";
                                                 // Same TMoney string and settings as the single-SIM
                                                 // case, but without the operator code check.
-                                                result_ussd_ = cu.transfert_argent_compte + montant_entry.Text + "*" + nums.NUMERO_TMONEY_OBBERIA;
+                                                string result_ussd_ = cu.transfert_argent_compte + montant_entry.Text + "*" + nums.NUMERO_TMONEY_OBBERIA;
 
                                                 Helpers.Settings.RunUssd = "run";
                                                 Helpers.Settings.MontantNom = montant_entry.Text;
@@ -395,10 +391,9 @@ namespace Teldara.Pages
                                             if (radio_2.File == "circle_filled.png")
                                             {
 
-                                                string result_ussd_ = "";
                                                 // Same Flooz string and settings as the single-SIM
                                                 // case, but without the operator code check.
-                                                result_ussd_ = cu.transfert_argent_compte_moov + nums.NUMERO_FLOZ_OBBERIA + "*" + montant_entry.Text;
+                                                string result_ussd_ = cu.transfert_argent_compte_moov + nums.NUMERO_FLOZ_OBBERIA + "*" + montant_entry.Text;
 
                                                 Helpers.Settings.RunUssd = "run";
                                                 Helpers.Settings.MontantNom = montant_entry.Text;

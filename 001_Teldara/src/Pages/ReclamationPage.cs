@@ -276,8 +276,7 @@ namespace Teldara.Pages
         protected override void OnAppearing()
         {
             base.OnAppearing();
-            var x = GoogleAnalytics.Current.Tracker;
-            x.SendView(Title);
+            GoogleAnalytics.Current.Tracker.SendView(Title);
         }
     }
 }

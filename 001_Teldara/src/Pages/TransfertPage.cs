@@ -568,7 +568,7 @@ namespace Teldara.Pages
                                 await GetInfos();
                             }
 
-                            List<MontantByOpe> montants = new List<MontantByOpe>();
+                            List<MontantByOpe> montants;
 
                             // Forfait entries are matched on their full label; other types are
                             // matched on the digits of the label, e.g. "1 000 FCFA" becomes "1000"
