@@ -13,8 +13,8 @@ namespace Teldara
 {
 	/// <summary>
 	/// Row template for one transaction. Every binding path resolves against the row's
-	/// BindingContext, and both button handlers expect that context to be a MesTransactions2; any
-	/// other type makes them do nothing.
+	/// BindingContext, and both button handlers expect that context to be a
+	/// MesTransactionsAffichage; any other type makes them do nothing.
 	/// </summary>
 	public class ViewCellTransactions : ViewCell
 	{
@@ -91,10 +91,10 @@ namespace Teldara
                 FontFamily = "Lato-Regular"
 
 			};
-			// The status code is turned into a label through GetTypeConverter2, and the colour
+			// The status code is turned into a label through StatutConverter, and the colour
 			// comes separately from "color", so the code-to-text mapping and the colour must be
 			// kept in step by whatever fills the row.
-			months5.SetBinding(Label.TextProperty, new Binding("statut", stringFormat: "{0}", converter: new GetTypeConverter2()));
+			months5.SetBinding(Label.TextProperty, new Binding("statut", stringFormat: "{0}", converter: new StatutConverter()));
 
 			months5.SetBinding(Label.TextColorProperty, new Binding("color"));
 
@@ -151,10 +151,10 @@ namespace Teldara
 			// reused across rows, so no row can be captured when the cell is built.
 			BtnRenvoyer.Clicked += async (sender, e) => {
                 // we use the BindingContext to get the object assigned to the row
-                var _selectedUser = (sender as Button).BindingContext as MesTransactions2;
+                var _selectedUser = (sender as Button).BindingContext as MesTransactionsAffichage;
 
-				// A null context means the row is not a MesTransactions2, and the tap is then
-				// ignored.
+				// A null context means the row is not a MesTransactionsAffichage, and the tap is
+				// then ignored.
 				if (_selectedUser != null)
 					await Application.Current.MainPage.Navigation.PushPopupAsync(new TransfertPage(_selectedUser.libelle.ToLower(),
 																	  _selectedUser, "oui"));
@@ -179,9 +179,9 @@ namespace Teldara
 			BtnReclamer.SetBinding(Button.TextProperty, new Binding("nom_button", stringFormat: "{0}"));
 			BtnReclamer.Clicked += async (sender, e) => {
                 // we use the BindingContext to get the object assigned to the row
-                var _selectedUser = (sender as Button).BindingContext as MesTransactions2;
+                var _selectedUser = (sender as Button).BindingContext as MesTransactionsAffichage;
 
-				// The status codes here match GetTypeConverter2: "1" opens a new complaint, "2"
+				// The status codes here match StatutConverter: "1" opens a new complaint, "2"
 				// shows the one already filed, "3" shows the failure reason, and "0" and "4"
 				// refuse. "5" and unknown codes do nothing on tap.
 				if (_selectedUser != null)
@@ -319,7 +319,7 @@ namespace Teldara
 		/// Maps status codes to display text. The value must not be null, because ToString is
 		/// called on it. Codes outside 0 to 5 show "N/D".
 		/// </summary>
-		public class GetTypeConverter2 : IValueConverter
+		public class StatutConverter : IValueConverter
 		{
 			public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
 			{

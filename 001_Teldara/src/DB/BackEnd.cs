@@ -977,7 +977,7 @@ namespace Teldara.DB
         /// returns null on failure, not an empty sequence, so callers must check for null before
         /// binding.
         /// </summary>
-        public async Task<IEnumerable<ObservableGroupCollection<string, MesTransactions2>>> MesTransaction()
+        public async Task<IEnumerable<ObservableGroupCollection<string, MesTransactionsAffichage>>> MesTransaction()
         {
             url_base = await GetLink();
             HttpClient httpClient = new HttpClient();
@@ -1020,7 +1020,7 @@ namespace Teldara.DB
         /// Same request as MesTransaction, but grouping is done by DataBase.GetTransactions3 with
         /// the given type. It returns null on failure.
         /// </summary>
-        public async Task<IEnumerable<ObservableGroupCollection<string, MesTransactions2>>> MesTransaction3(string type)
+        public async Task<IEnumerable<ObservableGroupCollection<string, MesTransactionsAffichage>>> MesTransaction3(string type)
         {
             url_base = await GetLink();
             HttpClient httpClient = new HttpClient();

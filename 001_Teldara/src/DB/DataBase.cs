@@ -112,16 +112,16 @@ namespace Teldara.DB
         /// Turns stored rows into display rows and groups them by day, newest first; the key of
         /// each group is the long date text of datecreation.
         /// </summary>
-        public IEnumerable<ObservableGroupCollection<string, MesTransactions2>> GetTransactions2(List<MesTransactions> mes_transac)
+        public IEnumerable<ObservableGroupCollection<string, MesTransactionsAffichage>> GetTransactions2(List<MesTransactions> mes_transac)
         {
 
-            List<MesTransactions2> mes_transac2 = new List<MesTransactions2>();
+            List<MesTransactionsAffichage> mes_transac2 = new List<MesTransactionsAffichage>();
 
             foreach (var item in mes_transac)
             {
 
 
-                mes_transac2.Add(new MesTransactions2()
+                mes_transac2.Add(new MesTransactionsAffichage()
                 {
                     commentaire = item.commentaire,
                     datecreation = item.datecreation,
@@ -161,7 +161,7 @@ namespace Teldara.DB
             // and rows inside a day keep the descending order.
             var results = from p in sorted
                           group p by p.date into g
-                          select new ObservableGroupCollection<string, MesTransactions2>(g);
+                          select new ObservableGroupCollection<string, MesTransactionsAffichage>(g);
 
             return results.ToList();
         }
@@ -170,16 +170,16 @@ namespace Teldara.DB
         /// Same as GetTransactions2 but keeps only rows whose libelle contains the given text,
         /// case-sensitive.
         /// </summary>
-        public IEnumerable<ObservableGroupCollection<string, MesTransactions2>> GetTransactions3(List<MesTransactions> mes_transac, string type)
+        public IEnumerable<ObservableGroupCollection<string, MesTransactionsAffichage>> GetTransactions3(List<MesTransactions> mes_transac, string type)
         {
 
-            List<MesTransactions2> mes_transac2 = new List<MesTransactions2>();
+            List<MesTransactionsAffichage> mes_transac2 = new List<MesTransactionsAffichage>();
 
             foreach (var item in mes_transac)
             {
                 if (item.libelle.Contains(type))
                 {
-                    mes_transac2.Add(new MesTransactions2()
+                    mes_transac2.Add(new MesTransactionsAffichage()
                     {
                         commentaire = item.commentaire,
                         datecreation = item.datecreation,
@@ -218,7 +218,7 @@ namespace Teldara.DB
 
             var results = from p in sorted
                           group p by p.date into g
-                          select new ObservableGroupCollection<string, MesTransactions2>(g);
+                          select new ObservableGroupCollection<string, MesTransactionsAffichage>(g);
 
             return results.ToList();
         }

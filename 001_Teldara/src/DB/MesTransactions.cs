@@ -43,7 +43,7 @@ namespace Teldara.DB
     /// Plain, unpersisted counterpart of MesTransactions with display-only fields added; Color
     /// cannot be stored by Realm, so it lives only here.
     /// </summary>
-    public class MesTransactions2
+    public class MesTransactionsAffichage
     {
         public string logo { get; set; }
         public string id { get; set; }

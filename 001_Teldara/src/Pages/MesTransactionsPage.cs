@@ -32,7 +32,7 @@ namespace Teldara.Pages
         /// Holds the last unfiltered list from MesTransaction. Filter results are shown without
         /// being stored here, so this field only ever holds the full list.
         /// </summary>
-        IEnumerable<ObservableGroupCollection<string, MesTransactions2>> result_new;
+        IEnumerable<ObservableGroupCollection<string, MesTransactionsAffichage>> result_new;
 
 		public MesTransactionsPage()
 		{
@@ -465,10 +465,10 @@ namespace Teldara.Pages
             refreshList.IsPullToRefreshEnabled = false;
             refreshList.HasUnevenRows = true;
             // Grouping expects each source element to be an ObservableGroupCollection. Its Key is
-            // used as the group display text and is shown by HeaderCell2.
+            // used as the group display text and is shown by HeaderCellDate.
             refreshList.IsGroupingEnabled = true;
             refreshList.GroupDisplayBinding = new Binding("Key");
-            refreshList.GroupHeaderTemplate = new DataTemplate(typeof(Teldara.ViewCells.HeaderCell2));
+            refreshList.GroupHeaderTemplate = new DataTemplate(typeof(Teldara.ViewCells.HeaderCellDate));
             // Clearing the selection on both tap and select removes the highlight, so rows act as
             // plain taps. Setting SelectedItem to null raises ItemSelected again, and that second
             // event just clears the selection once more.

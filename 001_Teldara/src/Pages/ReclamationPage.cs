@@ -31,7 +31,7 @@ namespace Teldara.Pages
         Button save;
         Label status;
 
-        public ReclamationPage(MesTransactions2 id)
+        public ReclamationPage(MesTransactionsAffichage id)
         {
             Title = "Réclamations";
 

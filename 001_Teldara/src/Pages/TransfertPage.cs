@@ -57,9 +57,9 @@ namespace Teldara.Pages
 
         string type_ = "";
 
-        MesTransactions2 id2;
+        MesTransactionsAffichage id2;
         string renvoyer__ = "";
-        public TransfertPage(string type, MesTransactions2 trans, string renvoyer)
+        public TransfertPage(string type, MesTransactionsAffichage trans, string renvoyer)
         {
             renvoyer__ = renvoyer;
             type_ = type;

@@ -41,9 +41,9 @@ namespace Teldara.ViewCells
 	/// <summary>
 	/// Date group header. Keys falling on today's or yesterday's date become relative words.
 	/// </summary>
-	public class HeaderCell2 : ViewCell
+	public class HeaderCellDate : ViewCell
 	{
-		public HeaderCell2()
+		public HeaderCellDate()
 		{
 			Height = 35;
 			var label = new Label
@@ -54,7 +54,7 @@ namespace Teldara.ViewCells
 				FontAttributes = FontAttributes.Bold,
 				FontFamily = "Lato-Regular"
 			};
-			label.SetBinding(Label.TextProperty, new Binding("Key", stringFormat: "{0}", converter: new GetTypeConverter3()));
+			label.SetBinding(Label.TextProperty, new Binding("Key", stringFormat: "{0}", converter: new DateConverter()));
 
 			View = new StackLayout
 			{
@@ -73,7 +73,7 @@ namespace Teldara.ViewCells
 
 
 
-		public class GetTypeConverter3 : IValueConverter
+		public class DateConverter : IValueConverter
 		{
 			public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
 			{
