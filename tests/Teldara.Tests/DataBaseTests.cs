@@ -30,7 +30,7 @@ namespace Teldara.Tests
         [Fact]
         public void History_is_grouped_by_day_newest_day_first_with_its_date_as_header()
         {
-            var groups = new DataBase().GetTransactions2(Rows).ToList();
+            var groups = new DataBase().GetTransactionsParJour(Rows).ToList();
 
             Assert.Equal(new[] { new DateTime(2026, 12, 12).ToString("D"), new DateTime(2026, 12, 10).ToString("D") },
                 groups.Select(g => g.Key));
@@ -46,13 +46,13 @@ namespace Teldara.Tests
         [Fact]
         public void Filtered_history_keeps_the_rows_of_one_type_grouped_by_day()
         {
-            var groups = new DataBase().GetTransactions3(Rows, "FORFAIT").ToList();
+            var groups = new DataBase().GetTransactionsParType(Rows, "FORFAIT").ToList();
 
             var only = Assert.Single(groups);
             Assert.Equal(new DateTime(2026, 12, 12).ToString("D"), only.Key);
             Assert.Equal("3", Assert.Single(only).id);
-            Assert.Empty(new DataBase().GetTransactions3(Rows, "Flooz"));
-            var flooz = Assert.Single(Assert.Single(new DataBase().GetTransactions3(Rows, "FLOOZ")));
+            Assert.Empty(new DataBase().GetTransactionsParType(Rows, "Flooz"));
+            var flooz = Assert.Single(Assert.Single(new DataBase().GetTransactionsParType(Rows, "FLOOZ")));
             Assert.Equal(("Ama", "1,500"), (flooz.nombeneficiare, flooz.montanttransaction));
         }
 

@@ -227,7 +227,7 @@ namespace Teldara.Tests
             phone.Act("answer OK");
 
             Assert.Equal("3500", await Solde());
-            Assert.Equal(new[] { "FORFAIT INTERNET", "CREDIT" }, (await new BackEnd().MesTransaction2()).Select(t => t.libelle));
+            Assert.Equal(new[] { "FORFAIT INTERNET", "CREDIT" }, (await new BackEnd().MesTransactionListe()).Select(t => t.libelle));
         }
 
         [Fact]
@@ -251,7 +251,7 @@ namespace Teldara.Tests
             Pay(phone, "group_credit.png", "99887766", "1 000 FCFA");
             Assert.Contains("Votre solde est insuffisant pour réaliser cette opération", phone.Act("answer Passer au paiement"));
             phone.Act("answer OK");
-            Assert.Empty(await new BackEnd().MesTransaction2());
+            Assert.Empty(await new BackEnd().MesTransactionListe());
         }
 
         [Fact]
@@ -344,7 +344,7 @@ namespace Teldara.Tests
             phone.Act("answer OK");
 
             Assert.Equal("3000", await Solde());
-            Assert.All(await new BackEnd().MesTransaction2(), t => Assert.Equal("Kossi Amegah", t.nombeneficiaire));
+            Assert.All(await new BackEnd().MesTransactionListe(), t => Assert.Equal("Kossi Amegah", t.nombeneficiaire));
         }
 
         [Fact]

@@ -973,9 +973,9 @@ namespace Teldara.DB
         }
 
         /// <summary>
-        /// Fetches the client's transactions and groups them through DataBase.GetTransactions2. It
-        /// returns null on failure, not an empty sequence, so callers must check for null before
-        /// binding.
+        /// Fetches the client's transactions and groups them through
+        /// DataBase.GetTransactionsParJour. It returns null on failure, not an empty sequence, so
+        /// callers must check for null before binding.
         /// </summary>
         public async Task<IEnumerable<ObservableGroupCollection<string, MesTransactionsAffichage>>> MesTransaction()
         {
@@ -1006,7 +1006,7 @@ namespace Teldara.DB
 
                     DataBase dataBase = new DataBase();
 
-                    return dataBase.GetTransactions2(mesTransactions2);
+                    return dataBase.GetTransactionsParJour(mesTransactions2);
                 }
             }
             catch (Exception ex)
@@ -1017,10 +1017,10 @@ namespace Teldara.DB
         }
 
         /// <summary>
-        /// Same request as MesTransaction, but grouping is done by DataBase.GetTransactions3 with
-        /// the given type. It returns null on failure.
+        /// Same request as MesTransaction, but grouping is done by DataBase.GetTransactionsParType
+        /// with the given type. It returns null on failure.
         /// </summary>
-        public async Task<IEnumerable<ObservableGroupCollection<string, MesTransactionsAffichage>>> MesTransaction3(string type)
+        public async Task<IEnumerable<ObservableGroupCollection<string, MesTransactionsAffichage>>> MesTransactionParType(string type)
         {
             url_base = await GetLink();
             HttpClient httpClient = new HttpClient();
@@ -1049,7 +1049,7 @@ namespace Teldara.DB
 
                     DataBase dataBase = new DataBase();
 
-                    return dataBase.GetTransactions3(mesTransactions2, type);
+                    return dataBase.GetTransactionsParType(mesTransactions2, type);
                 }
             }
             catch (Exception ex)
@@ -1062,7 +1062,7 @@ namespace Teldara.DB
         /// <summary>
         /// Same request as MesTransaction, returning the ungrouped list, or null on failure.
         /// </summary>
-        public async Task<List<MesTransactions>> MesTransaction2()
+        public async Task<List<MesTransactions>> MesTransactionListe()
         {
             url_base = await GetLink();
             HttpClient httpClient = new HttpClient();

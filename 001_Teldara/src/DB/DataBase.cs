@@ -112,7 +112,7 @@ namespace Teldara.DB
         /// Turns stored rows into display rows and groups them by day, newest first; the key of
         /// each group is the long date text of datecreation.
         /// </summary>
-        public IEnumerable<ObservableGroupCollection<string, MesTransactionsAffichage>> GetTransactions2(List<MesTransactions> mes_transac)
+        public IEnumerable<ObservableGroupCollection<string, MesTransactionsAffichage>> GetTransactionsParJour(List<MesTransactions> mes_transac)
         {
 
             List<MesTransactionsAffichage> mes_transac2 = new List<MesTransactionsAffichage>();
@@ -167,10 +167,10 @@ namespace Teldara.DB
         }
 
         /// <summary>
-        /// Same as GetTransactions2 but keeps only rows whose libelle contains the given text,
-        /// case-sensitive.
+        /// Same as GetTransactionsParJour but keeps only rows whose libelle contains the given
+        /// text, case-sensitive.
         /// </summary>
-        public IEnumerable<ObservableGroupCollection<string, MesTransactionsAffichage>> GetTransactions3(List<MesTransactions> mes_transac, string type)
+        public IEnumerable<ObservableGroupCollection<string, MesTransactionsAffichage>> GetTransactionsParType(List<MesTransactions> mes_transac, string type)
         {
 
             List<MesTransactionsAffichage> mes_transac2 = new List<MesTransactionsAffichage>();

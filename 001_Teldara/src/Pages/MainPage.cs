@@ -665,10 +665,10 @@ namespace Teldara.Pages
 				decimal total = 0;
 
 				var a = new BackEnd();
-				var transactions = await a.MesTransaction2();
+				var transactions = await a.MesTransactionListe();
 				var ci = new CultureInfo(CultureInfo.CurrentCulture.ToString());
 
-				// A null result from MesTransaction2 is treated as an expired session: the
+				// A null result from MesTransactionListe is treated as an expired session: the
 				// reconnect banner stays shown and the total keeps its earlier text.
 				if(transactions == null)
 				{

@@ -67,15 +67,15 @@ namespace Teldara.Pages
                             action_tri.SetTitle("Trier les transactions par");
 
                             // Each filter entry sends a fixed provider or category code to
-                            // MesTransaction3. An empty result shows the animation together with
-                            // the reload button, so the user can return to the full list. A
+                            // MesTransactionParType. An empty result shows the animation together
+                            // with the reload button, so the user can return to the full list. A
                             // non-empty result hides both.
                             action_tri.Add("Flooz", async () => {
                                 try
                                 {
                                     UserDialogs.Instance.ShowLoading("Trie ...");
                                     BackEnd back = new BackEnd();
-                                    var result = await back.MesTransaction3("FLOOZ");
+                                    var result = await back.MesTransactionParType("FLOOZ");
                                     UserDialogs.Instance.HideLoading();
                                     // ToList materialises the result only to count it. ItemsSource
                                     // then receives the original sequence rather than the list.
@@ -108,7 +108,7 @@ namespace Teldara.Pages
                                 {
                                     UserDialogs.Instance.ShowLoading("Trie ...");
                                     BackEnd back = new BackEnd();
-                                    var result = await back.MesTransaction3("TMONEY");
+                                    var result = await back.MesTransactionParType("TMONEY");
                                 
                                     UserDialogs.Instance.HideLoading();
                                     if (result.ToList().Count == 0)
@@ -138,7 +138,7 @@ namespace Teldara.Pages
                                 {
                                     UserDialogs.Instance.ShowLoading("Trie ...");
                                     BackEnd back = new BackEnd();
-                                    var result = await back.MesTransaction3("CREDIT");
+                                    var result = await back.MesTransactionParType("CREDIT");
                                     UserDialogs.Instance.HideLoading();
                                     if (result.ToList().Count == 0)
                                     {
@@ -167,7 +167,7 @@ namespace Teldara.Pages
                                 {
                                     UserDialogs.Instance.ShowLoading("Trie ...");
                                     BackEnd back = new BackEnd();
-                                    var result = await back.MesTransaction3("FORFAIT");
+                                    var result = await back.MesTransactionParType("FORFAIT");
                                 
                                     UserDialogs.Instance.HideLoading();
                                     if (result.ToList().Count == 0)
@@ -272,7 +272,7 @@ namespace Teldara.Pages
                             {
                                 UserDialogs.Instance.ShowLoading("Trie ...");
                                 BackEnd back = new BackEnd();
-                                var result = await back.MesTransaction3("FLOOZ");
+                                var result = await back.MesTransactionParType("FLOOZ");
 
                                 UserDialogs.Instance.HideLoading();
                                 if (result.ToList().Count == 0)
@@ -302,7 +302,7 @@ namespace Teldara.Pages
                             {
                                 UserDialogs.Instance.ShowLoading("Trie ...");
                                 BackEnd back = new BackEnd();
-                                var result = await back.MesTransaction3("TMONEY");
+                                var result = await back.MesTransactionParType("TMONEY");
 
                                 UserDialogs.Instance.HideLoading();
                                 if (result.ToList().Count == 0)
@@ -332,7 +332,7 @@ namespace Teldara.Pages
                             {
                                 UserDialogs.Instance.ShowLoading("Trie ...");
                                 BackEnd back = new BackEnd();
-                                var result = await back.MesTransaction3("CREDIT");
+                                var result = await back.MesTransactionParType("CREDIT");
                                 UserDialogs.Instance.HideLoading();
                                 if (result.ToList().Count == 0)
                                 {
@@ -361,7 +361,7 @@ namespace Teldara.Pages
                             {
                                 UserDialogs.Instance.ShowLoading("Trie ...");
                                 BackEnd back = new BackEnd();
-                                var result = await back.MesTransaction3("FORFAIT");
+                                var result = await back.MesTransactionParType("FORFAIT");
 
                                 UserDialogs.Instance.HideLoading();
                                 if (result.ToList().Count == 0)
