@@ -18,7 +18,7 @@ namespace Teldara.DB
     /// <summary>
     /// Client for the remote service. Each public call fetches the server address again, builds its
     /// own HttpClient and turns failures into a return value instead of throwing, except
-    /// DownloadDataAsync and DownloadDataAsync2.
+    /// DownloadDataAsync and DownloadIndicatifsAsync.
     /// </summary>
     public class BackEnd
     {
@@ -519,7 +519,7 @@ namespace Teldara.DB
         /// Files a complaint with a reason (motif) for the given transaction id. It returns
         /// ReasonPhrase on a body status of 200, and otherwise the status as text.
         /// </summary>
-        public async Task<string> Reclamation2(string idtransaction, string motif)
+        public async Task<string> Reclamer(string idtransaction, string motif)
         {
             url_base = await GetLink();
             HttpClient httpClient = new HttpClient();
@@ -1187,7 +1187,7 @@ namespace Teldara.DB
         /// example, values ["A","B"] and ["+1","+2"] give A→+1 and B→+2. Both sources must list
         /// their values in the same order.
         /// </summary>
-        public async Task<IEnumerable<ObservableGroupCollection<string, IndicatifList2>>> DownloadDataAsync2(
+        public async Task<IEnumerable<ObservableGroupCollection<string, IndicatifListAffichage>>> DownloadIndicatifsAsync(
             string url1, string url2)
         {
             url_base = await GetLink();

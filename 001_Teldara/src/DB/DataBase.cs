@@ -430,16 +430,16 @@ namespace Teldara.DB
         /// Groups country codes by the first character of the country name, after sorting by name,
         /// for an alphabetical index.
         /// </summary>
-        public IEnumerable<ObservableGroupCollection<string, IndicatifList2>> GetIndicatif(List<IndicatifList> indicatifs)
+        public IEnumerable<ObservableGroupCollection<string, IndicatifListAffichage>> GetIndicatif(List<IndicatifList> indicatifs)
         {
 
-            List<IndicatifList2> indicatif2 = new List<IndicatifList2>();
+            List<IndicatifListAffichage> indicatif2 = new List<IndicatifListAffichage>();
 
             foreach (var item in indicatifs)
             {
 
 
-                indicatif2.Add(new IndicatifList2()
+                indicatif2.Add(new IndicatifListAffichage()
                 {
                     pays = item.pays,
                     indicatif = item.indicatif
@@ -452,7 +452,7 @@ namespace Teldara.DB
 
             var results = from p in sorted
                           group p by p.pays.Substring(0, 1) into g
-                          select new ObservableGroupCollection<string, IndicatifList2>(g);
+                          select new ObservableGroupCollection<string, IndicatifListAffichage>(g);
 
             return results.ToList();
         }

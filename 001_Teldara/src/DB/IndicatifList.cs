@@ -16,7 +16,7 @@ namespace Teldara.DB
     /// <summary>
     /// Unpersisted copy without the key, usable outside a realm.
     /// </summary>
-    public class IndicatifList2
+    public class IndicatifListAffichage
     {
         public string pays { get; set; }
         public string indicatif { get; set; }

@@ -115,7 +115,7 @@ namespace Teldara.Pages
                 var objectTest = new BackEnd();
                 // Both the names and the phone-code sources are fetched and combined into the
                 // grouped list that ItemsSource expects.
-                var retVal = await objectTest.DownloadDataAsync2(Settings.CountryLink + "/names.json", Settings.CountryLink + "/phone.json");
+                var retVal = await objectTest.DownloadIndicatifsAsync(Settings.CountryLink + "/names.json", Settings.CountryLink + "/phone.json");
 
                 refreshList.ItemsSource = retVal;
 

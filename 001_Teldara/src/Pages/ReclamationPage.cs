@@ -85,7 +85,7 @@ namespace Teldara.Pages
                         // alert, so the alerts are not covered by it.
                         UserDialogs.Instance.ShowLoading("Envoie de votre réclamation ...");
                         BackEnd backend = new BackEnd();
-                        string result = await backend.Reclamation2(id.id, entry_message.Text);
+                        string result = await backend.Reclamer(id.id, entry_message.Text);
                         UserDialogs.Instance.HideLoading();
 
                         // The backend result is compared as plain text: "OK" means accepted, "401"
