@@ -15,7 +15,7 @@ namespace Teldara.Pages
         Label payer_par;
         StackLayout stack_all_radio;
         Grid grid;
-        Image image_unselected_2, image_unselected_1, image_visa, image_compte;
+        Image image_radio_2, image_radio_1, image_flooz, image_tmoney;
         Label label_1, label_2, info;
         Entry montant_entry;
         bool web_Select_;
@@ -88,13 +88,13 @@ namespace Teldara.Pages
                 Margin = new Thickness(0, 10, 0, 2)
             };
 
-            image_unselected_1 = new Image
+            image_radio_1 = new Image
             {
                 Source = "circle_empty.png",
                 HeightRequest = 20,
                 WidthRequest = 20
             };
-            image_compte = new Image
+            image_tmoney = new Image
             {
                 Source = "group_tmoney.png",
                 HeightRequest = 30,
@@ -115,28 +115,28 @@ namespace Teldara.Pages
                 HorizontalOptions = LayoutOptions.FillAndExpand,
                 Orientation = StackOrientation.Horizontal,
                 Margin = new Thickness(0, 4, 0, 0),
-                Children = { image_unselected_1, image_compte, label_1 }
+                Children = { image_radio_1, image_tmoney, label_1 }
             };
 
             var tap_tmoney = new TapGestureRecognizer();
             // TMoney and Flooz act as a pair of radio buttons. Selecting one always empties the
-            // other. image_unselected_2 is assigned later in the constructor, but that is before
+            // other. image_radio_2 is assigned later in the constructor, but that is before
             // any tap can run.
             tap_tmoney.Tapped += (object sender, EventArgs e) =>
             {
-                image_unselected_1.Source = "circle_filled.png";
-                image_unselected_2.Source = "circle_empty.png";
+                image_radio_1.Source = "circle_filled.png";
+                image_radio_2.Source = "circle_empty.png";
             };
 
             stack_tmoney.GestureRecognizers.Add(tap_tmoney);
 
-            image_unselected_2 = new Image
+            image_radio_2 = new Image
             {
                 Source = "circle_empty.png",
                 HeightRequest = 20,
                 WidthRequest = 20
             };
-            image_visa = new Image
+            image_flooz = new Image
             {
                 Source = "group_flooz.png",
                 HeightRequest = 30,
@@ -151,30 +151,30 @@ namespace Teldara.Pages
                 VerticalTextAlignment = TextAlignment.Center
             };
 
-            var stack_paypal = new StackLayout
+            var stack_flooz = new StackLayout
             {
                 VerticalOptions = LayoutOptions.EndAndExpand,
                 HorizontalOptions = LayoutOptions.FillAndExpand,
                 Orientation = StackOrientation.Horizontal,
                 Margin = new Thickness(0, 4, 0, 0),
-                Children = { image_unselected_2, image_visa, label_2 }
+                Children = { image_radio_2, image_flooz, label_2 }
             };
 
-            var tap_paypal = new TapGestureRecognizer();
-            tap_paypal.Tapped += (object sender, EventArgs e) =>
+            var tap_flooz = new TapGestureRecognizer();
+            tap_flooz.Tapped += (object sender, EventArgs e) =>
             {
-                image_unselected_2.Source = "circle_filled.png";
-                image_unselected_1.Source = "circle_empty.png";
+                image_radio_2.Source = "circle_filled.png";
+                image_radio_1.Source = "circle_empty.png";
             };
 
-            stack_paypal.GestureRecognizers.Add(tap_paypal);
+            stack_flooz.GestureRecognizers.Add(tap_flooz);
 
             stack_all_radio = new StackLayout
             {
                 VerticalOptions = LayoutOptions.CenterAndExpand,
                 HorizontalOptions = LayoutOptions.FillAndExpand,
                 Orientation = StackOrientation.Vertical,
-                Children = { stack_tmoney, stack_paypal }
+                Children = { stack_tmoney, stack_flooz }
             };
 
             info = new Label
@@ -243,8 +243,8 @@ namespace Teldara.Pages
                     // The selected operator is read back from the radio image file names. These
                     // casts assume both sources are still FileImageSource, which holds as long as
                     // the tap handlers assign only file-name strings.
-                    FileImageSource radio_1 = (FileImageSource)image_unselected_1.Source;
-                    FileImageSource radio_2 = (FileImageSource)image_unselected_2.Source;
+                    FileImageSource radio_1 = (FileImageSource)image_radio_1.Source;
+                    FileImageSource radio_2 = (FileImageSource)image_radio_2.Source;
 
 
                     if (string.IsNullOrEmpty(montant_entry.Text))

@@ -41,7 +41,7 @@ namespace Teldara.Pages
         Grid grid;
         AnimationView anim, anim_visa;
         StackLayout stack_num;
-        Image image_unselected_2, image_unselected_1, image_visa, image_compte;
+        Image image_radio_2, image_radio_1, image_visa, image_compte;
 
         Label label_1, label_2;
 
@@ -443,7 +443,7 @@ namespace Teldara.Pages
 
             };
 
-            image_unselected_1 = new Image { Source = "circle_empty.png", HeightRequest = 20, WidthRequest = 20 };
+            image_radio_1 = new Image { Source = "circle_empty.png", HeightRequest = 20, WidthRequest = 20 };
             image_compte = new Image { Source = "icon_labo_2.png", HeightRequest = 30, WidthRequest = 30 };
 
             label_1 = new Label { Text = "Compte NamCrédit", FontFamily = "Lato-Regular", TextColor = Color.Black, VerticalTextAlignment = TextAlignment.Center };
@@ -456,7 +456,7 @@ namespace Teldara.Pages
                 Margin = new Thickness(0, 4, 0, 0),
                 Children =
                 {
-                    image_unselected_1,
+                    image_radio_1,
                     image_compte,
                     label_1
                 }
@@ -465,13 +465,13 @@ namespace Teldara.Pages
             var tap_compte = new TapGestureRecognizer();
             tap_compte.Tapped += async (object sender, EventArgs e) =>
             {
-                image_unselected_1.Source = "circle_filled.png";
-                image_unselected_2.Source = "circle_empty.png";
+                image_radio_1.Source = "circle_filled.png";
+                image_radio_2.Source = "circle_empty.png";
 
             };
             stack_radio_1.GestureRecognizers.Add(tap_compte);
 
-            image_unselected_2 = new Image { Source = "circle_empty.png", HeightRequest = 20, WidthRequest = 20 };
+            image_radio_2 = new Image { Source = "circle_empty.png", HeightRequest = 20, WidthRequest = 20 };
             image_visa = new Image { Source = "visa.png", HeightRequest = 30, WidthRequest = 30 };
 
             label_2 = new Label { Text = "Carte de Crédit", FontFamily = "Lato-Regular", TextColor = Color.Black, VerticalTextAlignment = TextAlignment.Center };
@@ -484,7 +484,7 @@ namespace Teldara.Pages
                 Margin = new Thickness(0, 4, 0, 0),
                 Children =
                 {
-                    image_unselected_2,
+                    image_radio_2,
                    anim_visa,
                     label_2
                 }
@@ -493,8 +493,8 @@ namespace Teldara.Pages
             var tap_visa = new TapGestureRecognizer();
             tap_visa.Tapped += async (object sender, EventArgs e) =>
             {
-                image_unselected_2.Source = "circle_filled.png";
-                image_unselected_1.Source = "circle_empty.png";
+                image_radio_2.Source = "circle_filled.png";
+                image_radio_1.Source = "circle_empty.png";
 
             };
             stack_radio_2.GestureRecognizers.Add(tap_visa);
@@ -531,8 +531,8 @@ namespace Teldara.Pages
                 {
 
 
-                    FileImageSource img = (FileImageSource)image_unselected_1.Source;
-                    FileImageSource img2 = (FileImageSource)image_unselected_2.Source;
+                    FileImageSource img = (FileImageSource)image_radio_1.Source;
+                    FileImageSource img2 = (FileImageSource)image_radio_2.Source;
 
                     if (String.IsNullOrEmpty(numero_beneficaire.Text))
                     {
