@@ -31,7 +31,7 @@ namespace Teldara.Pages
         Button save;
         Label status;
 
-        public ReclamationPage(MesTransactionsAffichage id)
+        public ReclamationPage(MesTransactionsAffichage transaction)
         {
             Title = "Réclamations";
 
@@ -85,7 +85,7 @@ namespace Teldara.Pages
                         // alert, so the alerts are not covered by it.
                         UserDialogs.Instance.ShowLoading("Envoie de votre réclamation ...");
                         BackEnd backend = new BackEnd();
-                        string result = await backend.Reclamer(id.id, entry_message.Text);
+                        string result = await backend.Reclamer(transaction.id, entry_message.Text);
                         UserDialogs.Instance.HideLoading();
 
                         // The backend result is compared as plain text: "OK" means accepted, "401"
@@ -144,7 +144,7 @@ namespace Teldara.Pages
 
             // Built by string concatenation, so a null field just shows an empty line. Example:
             // amount 5000 shows "5000 FCFA".
-            string data = id.libelle + "\n" + id.numerofacture + "\n" + id.numerobeneficiare + "\n" + id.montanttransaction + " FCFA \n";
+            string data = transaction.libelle + "\n" + transaction.numerofacture + "\n" + transaction.numerobeneficiare + "\n" + transaction.montanttransaction + " FCFA \n";
 
             les_infos_2 = new Label
             {
@@ -181,7 +181,7 @@ namespace Teldara.Pages
 
             // Only the exact text "1" counts as sent; any other value, including null, shows the
             // pending status in orange.
-            if (id.statut == "1")
+            if (transaction.statut == "1")
             {
                 m = "Envoyé";
                 status.Text = "Statut : " + m;

@@ -36,7 +36,7 @@ namespace Teldara.Pages
         SfAutoComplete numero_beneficaire;
         Label montant, indicatif, nom_contact_select, payer_par;
         Image image_montant;
-        StackLayout stack_lottie, stack_, stack_all_radio;
+        StackLayout stack_lottie, stack_logo, stack_all_radio;
         BoxView boxview_2;
         Grid grid;
         AnimationView anim, anim_visa;
@@ -57,14 +57,14 @@ namespace Teldara.Pages
 
         string type_ = "";
 
-        MesTransactionsAffichage id2;
+        MesTransactionsAffichage transaction;
         string renvoyer__ = "";
         public TransfertPage(string type, MesTransactionsAffichage trans, string renvoyer)
         {
             renvoyer__ = renvoyer;
             type_ = type;
 
-            id2 = trans;
+            transaction = trans;
 
             var name = new Label
             {
@@ -121,7 +121,7 @@ namespace Teldara.Pages
             }
 
 
-            stack_ = new StackLayout
+            stack_logo = new StackLayout
             {
                 HorizontalOptions = LayoutOptions.CenterAndExpand,
                 VerticalOptions = LayoutOptions.CenterAndExpand,
@@ -163,10 +163,10 @@ namespace Teldara.Pages
             numero_beneficaire.ShowClearButton = true;
             numero_beneficaire.DropDownItemFontFamily = "Lato-Regular";
             numero_beneficaire.ItemPadding = new Thickness(5, 2, 3, 2);
-            var template23 = new DataTemplate(() =>
+            var template_contact = new DataTemplate(() =>
 
             {
-                var grid33 = new StackLayout
+                var stack_contact = new StackLayout
                 {
                     Orientation = StackOrientation.Vertical,
                 };
@@ -181,12 +181,12 @@ namespace Teldara.Pages
                 };
                 contact_name.SetBinding(Label.TextProperty, "name");
 
-                grid33.Children.Add(contact_name);
+                stack_contact.Children.Add(contact_name);
 
-                return new ViewCell { View = grid33 };
+                return new ViewCell { View = stack_contact };
             });
 
-            numero_beneficaire.ItemTemplate = template23;
+            numero_beneficaire.ItemTemplate = template_contact;
             numero_beneficaire.ValueChanged += (object sender, Syncfusion.SfAutoComplete.XForms.ValueChangedEventArgs e) =>
             {
                 // int.TryParse fails on anything non-numeric, including contact names typed for
@@ -839,7 +839,7 @@ namespace Teldara.Pages
                 {
 
 
-                    stack_,                    
+                    stack_logo,                    
                     stack_lottie,                        
                     nom_contact_select,
                     stack_num,
@@ -1033,7 +1033,7 @@ namespace Teldara.Pages
                 if (status == PermissionStatus.Granted)
                 {
                     numero_beneficaire.Keyboard = Keyboard.Text;
-                    nom_contact_select.Text = renvoyer__ == "oui" ? id2.nombeneficiare : "Numéro ou Nom bénéficiaire";
+                    nom_contact_select.Text = renvoyer__ == "oui" ? transaction.nombeneficiare : "Numéro ou Nom bénéficiaire";
                 }
                 else
                 {
@@ -1044,16 +1044,16 @@ namespace Teldara.Pages
                         Settings.Contacts = "non";
 
                         // A new transfer (no transaction) keeps its empty number and its placeholder.
-                        if (id2 != null) numero_beneficaire.Text = id2.numerobeneficiare;
-                        if (id2 != null) montant.Text = id2.montanttransaction.Replace(",", "") + " FCFA";
+                        if (transaction != null) numero_beneficaire.Text = transaction.numerobeneficiare;
+                        if (transaction != null) montant.Text = transaction.montanttransaction.Replace(",", "") + " FCFA";
                     }
 
                     if (Settings.Contacts == "non")
                     {
                         numero_beneficaire.Keyboard = Keyboard.Telephone;
-                        if (id2 != null) numero_beneficaire.Text = id2.numerobeneficiare;
-                        if (id2 != null) montant.Text = id2.montanttransaction.Replace(",", "") + " FCFA";
-                        nom_contact_select.Text = renvoyer__ == "oui" ? id2.nombeneficiare : "Numéro du bénéficiaire";
+                        if (transaction != null) numero_beneficaire.Text = transaction.numerobeneficiare;
+                        if (transaction != null) montant.Text = transaction.montanttransaction.Replace(",", "") + " FCFA";
+                        nom_contact_select.Text = renvoyer__ == "oui" ? transaction.nombeneficiare : "Numéro du bénéficiaire";
 
                     }
                 }
@@ -1065,10 +1065,10 @@ namespace Teldara.Pages
                     contacts_phone = DependencyService.Get<Interfaces.IGetContacts>().GetC();
                     numero_beneficaire.DataSource = contacts_phone;
 
-                    if (id2 != null)
+                    if (transaction != null)
                     {
-                        numero_beneficaire.Text = id2.numerobeneficiare;
-                        montant.Text = id2.montanttransaction.Replace(",", "") + " FCFA";
+                        numero_beneficaire.Text = transaction.numerobeneficiare;
+                        montant.Text = transaction.montanttransaction.Replace(",", "") + " FCFA";
                         montant.TextColor = Color.Black;
                     }
                 }
@@ -1092,25 +1092,25 @@ namespace Teldara.Pages
                         numero_beneficaire.DataSource = contacts_phone;
                         numero_beneficaire.Keyboard = Keyboard.Text;
 
-                        if (id2 != null) montant.Text = id2.montanttransaction.Replace(",", "") + " FCFA";
-                        nom_contact_select.Text = renvoyer__ == "oui" ? id2.nombeneficiare : "Numéro ou Nom bénéficiaire";
+                        if (transaction != null) montant.Text = transaction.montanttransaction.Replace(",", "") + " FCFA";
+                        nom_contact_select.Text = renvoyer__ == "oui" ? transaction.nombeneficiare : "Numéro ou Nom bénéficiaire";
                     }
                     else
                     {
                         Settings.Contacts = "non";
 
                         numero_beneficaire.Keyboard = Keyboard.Telephone;
-                        if (id2 != null) numero_beneficaire.Text = id2.numerobeneficiare;
-                        if (id2 != null) montant.Text = id2.montanttransaction.Replace(",", "") + " FCFA";
-                        nom_contact_select.Text = renvoyer__ == "oui" ? id2.nombeneficiare : "Numéro du bénéficiaire";
+                        if (transaction != null) numero_beneficaire.Text = transaction.numerobeneficiare;
+                        if (transaction != null) montant.Text = transaction.montanttransaction.Replace(",", "") + " FCFA";
+                        nom_contact_select.Text = renvoyer__ == "oui" ? transaction.nombeneficiare : "Numéro du bénéficiaire";
                     }
 
                     // Runs after either outcome of the request, so a resent transaction's number
                     // and amount always overwrite what the branches above set.
-                    if (id2 != null)
+                    if (transaction != null)
                     {
-                        numero_beneficaire.Text = id2.numerobeneficiare;
-                        montant.Text = id2.montanttransaction.Replace(",", "") + " FCFA";
+                        numero_beneficaire.Text = transaction.numerobeneficiare;
+                        montant.Text = transaction.montanttransaction.Replace(",", "") + " FCFA";
                         montant.TextColor = Color.Black;
                     }
 
