@@ -22,7 +22,7 @@ namespace Teldara
 		{
 		   
 
-			var months = new Label {
+			var label_beneficiaire = new Label {
                 VerticalTextAlignment = TextAlignment.Center,
                 HorizontalTextAlignment = TextAlignment.Start,
                 VerticalOptions = LayoutOptions.CenterAndExpand,
@@ -33,9 +33,9 @@ namespace Teldara
                 FontAttributes = FontAttributes.Bold
 
 			};
-			months.SetBinding(Label.TextProperty, new Binding("nom_num_beneficiaire", stringFormat: "{0}"));
+			label_beneficiaire.SetBinding(Label.TextProperty, new Binding("nom_num_beneficiaire", stringFormat: "{0}"));
 
-			var months2 = new Label {
+			var label_heure = new Label {
                 VerticalTextAlignment = TextAlignment.Center,
                 HorizontalTextAlignment = TextAlignment.Start,
                 VerticalOptions = LayoutOptions.CenterAndExpand,
@@ -46,7 +46,7 @@ namespace Teldara
                 FontFamily = "Lato-Regular"
 
 			};
-			months2.SetBinding(Label.TextProperty, new Binding("heure", stringFormat: "{0}"));
+			label_heure.SetBinding(Label.TextProperty, new Binding("heure", stringFormat: "{0}"));
 
 
            
@@ -57,12 +57,12 @@ namespace Teldara
                 BackgroundColor = Color.Transparent,
                 Orientation = StackOrientation.Vertical,
 				Children = {
-					months2, months
+					label_heure, label_beneficiaire
 
 				}
 			};
 
-			var months3 = new Label {
+			var label_montant = new Label {
                 VerticalTextAlignment = TextAlignment.Center,
                 HorizontalTextAlignment = TextAlignment.Start,
                 VerticalOptions = LayoutOptions.CenterAndExpand,
@@ -72,7 +72,7 @@ namespace Teldara
                 FontAttributes = FontAttributes.Bold,
                 FontFamily = "Lato-Regular"
 			};
-			months3.SetBinding(Label.TextProperty, new Binding("montanttransaction", stringFormat: "{0} FCFA"));
+			label_montant.SetBinding(Label.TextProperty, new Binding("montanttransaction", stringFormat: "{0} FCFA"));
 
 
 
@@ -80,7 +80,7 @@ namespace Teldara
 
 
 
-			var months5 = new Label {
+			var label_statut = new Label {
                 VerticalTextAlignment = TextAlignment.Center,
                 HorizontalTextAlignment = TextAlignment.Start,
                 VerticalOptions = LayoutOptions.CenterAndExpand,
@@ -94,9 +94,9 @@ namespace Teldara
 			// The status code is turned into a label through StatutConverter, and the colour
 			// comes separately from "color", so the code-to-text mapping and the colour must be
 			// kept in step by whatever fills the row.
-			months5.SetBinding(Label.TextProperty, new Binding("statut", stringFormat: "{0}", converter: new StatutConverter()));
+			label_statut.SetBinding(Label.TextProperty, new Binding("statut", stringFormat: "{0}", converter: new StatutConverter()));
 
-			months5.SetBinding(Label.TextColorProperty, new Binding("color"));
+			label_statut.SetBinding(Label.TextColorProperty, new Binding("color"));
 
 
 			var StackLayoutMontantTransac = new StackLayout {
@@ -105,7 +105,7 @@ namespace Teldara
                 BackgroundColor = Color.Transparent,
                 Orientation = StackOrientation.Vertical,
 				Children = {
-					months3, months5
+					label_montant, label_statut
 
 
 				}
@@ -151,13 +151,13 @@ namespace Teldara
 			// reused across rows, so no row can be captured when the cell is built.
 			BtnRenvoyer.Clicked += async (sender, e) => {
                 // we use the BindingContext to get the object assigned to the row
-                var _selectedUser = (sender as Button).BindingContext as MesTransactionsAffichage;
+                var _selectedTransaction = (sender as Button).BindingContext as MesTransactionsAffichage;
 
 				// A null context means the row is not a MesTransactionsAffichage, and the tap is
 				// then ignored.
-				if (_selectedUser != null)
-					await Application.Current.MainPage.Navigation.PushPopupAsync(new TransfertPage(_selectedUser.libelle.ToLower(),
-																	  _selectedUser, "oui"));
+				if (_selectedTransaction != null)
+					await Application.Current.MainPage.Navigation.PushPopupAsync(new TransfertPage(_selectedTransaction.libelle.ToLower(),
+																	  _selectedTransaction, "oui"));
 			};
 
 
@@ -179,21 +179,21 @@ namespace Teldara
 			BtnReclamer.SetBinding(Button.TextProperty, new Binding("nom_button", stringFormat: "{0}"));
 			BtnReclamer.Clicked += async (sender, e) => {
                 // we use the BindingContext to get the object assigned to the row
-                var _selectedUser = (sender as Button).BindingContext as MesTransactionsAffichage;
+                var _selectedTransaction = (sender as Button).BindingContext as MesTransactionsAffichage;
 
 				// The status codes here match StatutConverter: "1" opens a new complaint, "2"
 				// shows the one already filed, "3" shows the failure reason, and "0" and "4"
 				// refuse. "5" and unknown codes do nothing on tap.
-				if (_selectedUser != null)
+				if (_selectedTransaction != null)
 				{
-					if (_selectedUser.statut == "2")
+					if (_selectedTransaction.statut == "2")
 					{
 						Acr.UserDialogs.UserDialogs.Instance.ShowLoading("Veuillez patienter ...");
 
 						var bd = new BackEnd();
 
 						// un objet bd qui a un attribut list 
-						List<BackEnd.DetailsReclamation> mesdetails = await bd.GetReclamationDetails(_selectedUser.id);
+						List<BackEnd.DetailsReclamation> mesdetails = await bd.GetReclamationDetails(_selectedTransaction.id);
 
 						// The loading dialog is hidden only when the details call returns; if the
 						// call throws, the dialog stays on screen.
@@ -210,29 +210,29 @@ namespace Teldara
 
 						// The summary labels the bound amount in FCFA and the amount to pay in
 						// euros. Both values are written out as stored.
-						String esp = "Type de transaction : " + _selectedUser.libelle + "\n" +
-										"Numéro de la facture : " + _selectedUser.numerofacture + "\n" +
-										"Bénéficiaire : " + _selectedUser.numerobeneficiare + "\n" +
-										"Montant : " + _selectedUser.montanttransaction + " FCFA \n" +
-										"Montant de la transaction : " + _selectedUser.montantapayer + " Euros \n" +
+						String esp = "Type de transaction : " + _selectedTransaction.libelle + "\n" +
+										"Numéro de la facture : " + _selectedTransaction.numerofacture + "\n" +
+										"Bénéficiaire : " + _selectedTransaction.numerobeneficiare + "\n" +
+										"Montant : " + _selectedTransaction.montanttransaction + " FCFA \n" +
+										"Montant de la transaction : " + _selectedTransaction.montantapayer + " Euros \n" +
 										"Motif de la reclamation : " + commentaire;
 
 
 						await Application.Current.MainPage.DisplayAlert("Résumé de votre réclamation", esp, "OK");
 					}
-					else if (_selectedUser.statut == "1")
+					else if (_selectedTransaction.statut == "1")
 					{
-						await Application.Current.MainPage.Navigation.PushAsync(new ReclamationPage(_selectedUser));
+						await Application.Current.MainPage.Navigation.PushAsync(new ReclamationPage(_selectedTransaction));
 					}
-					else if (_selectedUser.statut == "3")
+					else if (_selectedTransaction.statut == "3")
 					{
-						await Application.Current.MainPage.DisplayAlert("Motif", _selectedUser.commentaire, "OK");
+						await Application.Current.MainPage.DisplayAlert("Motif", _selectedTransaction.commentaire, "OK");
 					}
-					else if (_selectedUser.statut == "0")
+					else if (_selectedTransaction.statut == "0")
 					{
 						await Application.Current.MainPage.DisplayAlert("", "Cette transaction est en cours de traitement. Vous ne pouvez pas faire une réclamation", "OK");
 					}
-					else if (_selectedUser.statut == "4")
+					else if (_selectedTransaction.statut == "4")
 					{
 						await Application.Current.MainPage.DisplayAlert("", "Le processus de remboursement pour cette transaction a été déjà lancé. Merci.", "OK");
 					}
