@@ -19,8 +19,8 @@ namespace Teldara.Pages
     /// </summary>
     public class ActivationPage : ContentPage
     {
-        Label label_total, label_montant, label_date;
-        Button button_historique;
+        Label label_total, label_montant, label_historique;
+        Button button_solde;
         Label infos;
         Entry entry1, entry2, entry3, entry4;
        
@@ -113,7 +113,7 @@ namespace Teldara.Pages
                 FontFamily = "Lato-Regular",
                 FontAttributes = FontAttributes.Bold
             };
-            label_date = new Label
+            label_historique = new Label
             {
                 Text = "HISTORIQUE",
                 TextColor = Color.Yellow,
@@ -132,7 +132,7 @@ namespace Teldara.Pages
                 Orientation = StackOrientation.Horizontal,
                 Children =
                     {
-                        label_date,p
+                        label_historique,p
 
                     }
             };
@@ -158,7 +158,7 @@ namespace Teldara.Pages
                      }
 
             };
-            button_historique = new Button
+            button_solde = new Button
             {
                 Text = "MON SOLDE",
                 BackgroundColor = Color.FromHex("#009688"),
@@ -192,7 +192,7 @@ namespace Teldara.Pages
             gridSoldehistory.Children.Add(sss, 0, 0);
             // Column 1 is not declared either, so the balance button sits in an implicit
             // auto-sized column next to the star column.
-            gridSoldehistory.Children.Add(button_historique, 1, 0);
+            gridSoldehistory.Children.Add(button_solde, 1, 0);
 
 
             Frame frame_soldehistory = new Frame

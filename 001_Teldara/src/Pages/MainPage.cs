@@ -19,8 +19,8 @@ namespace Teldara.Pages
 	/// </summary>
 	public class MainPage : ContentPage
 	{
-		Label label_total, label_montant, label_date;
-		Button button_historique;
+		Label label_total, label_montant, label_historique;
+		Button button_solde;
 		Label infos;
 		StackLayout stack_offline;
 
@@ -241,7 +241,7 @@ namespace Teldara.Pages
 				FontAttributes = FontAttributes.Bold
 			};
 
-			label_date = new Label
+			label_historique = new Label
 			{
 				Text = "HISTORIQUE",
 				TextColor = Color.Yellow,
@@ -266,7 +266,7 @@ namespace Teldara.Pages
 				Orientation = StackOrientation.Horizontal,
 				Children =
 				{
-					label_date,
+					label_historique,
 					image1,
 				},
 			};
@@ -302,7 +302,7 @@ namespace Teldara.Pages
 			stack_total2.GestureRecognizers.Add(tapGestureRecognizer);
 
 
-			button_historique = new Button
+			button_solde = new Button
 			{
 				Text = "MON SOLDE",
 				BackgroundColor = Color.FromHex("#009688"),
@@ -318,7 +318,7 @@ namespace Teldara.Pages
 				FontFamily = "Lato-Regular",
 				FontAttributes = FontAttributes.Bold
 			};
-			button_historique.Clicked += async (sender, e) =>
+			button_solde.Clicked += async (sender, e) =>
 			{
 				await Navigation.PushAsync(new MonSoldePage(false));
 			};
@@ -338,7 +338,7 @@ namespace Teldara.Pages
 			// Grid_button declares a single star column. The button in column 1 is placed in a
 			// column added on demand.
 			Grid_button.Children.Add(stack_total2, 0, 0);
-			Grid_button.Children.Add(button_historique, 1, 0);
+			Grid_button.Children.Add(button_solde, 1, 0);
 
 			var frame_button = new Frame
 			{
