@@ -338,7 +338,7 @@ namespace Teldara.Pages
                 await Validation();
 
             }));
-            Grid grid_phone = new Grid
+            Grid grid_code = new Grid
             {
                 RowSpacing = 0,
                 ColumnSpacing=3,
@@ -348,19 +348,19 @@ namespace Teldara.Pages
             };
             
 
-            RowDefinition row_phone = new RowDefinition { Height = GridLength.Auto };
-            ColumnDefinition column_phone = new ColumnDefinition { Width = new GridLength(1, GridUnitType.Star) };
+            RowDefinition row_code = new RowDefinition { Height = GridLength.Auto };
+            ColumnDefinition column_code = new ColumnDefinition { Width = new GridLength(1, GridUnitType.Star) };
 
-            grid_phone.RowDefinitions.Add(row_phone);
-            grid_phone.ColumnDefinitions.Add(column_phone);
+            grid_code.RowDefinitions.Add(row_code);
+            grid_code.ColumnDefinitions.Add(column_code);
             // Only one column is declared, but the children use columns 0 to 3. The grid adds the
             // extra columns as auto-sized ones, which is why the entries ask for a width of 1.
-            grid_phone.Children.Add(entry1, 0, 0);
-            grid_phone.Children.Add(entry2, 1, 0);
-            grid_phone.Children.Add(entry3, 2, 0);
-            grid_phone.Children.Add(entry4, 3, 0);
+            grid_code.Children.Add(entry1, 0, 0);
+            grid_code.Children.Add(entry2, 1, 0);
+            grid_code.Children.Add(entry3, 2, 0);
+            grid_code.Children.Add(entry4, 3, 0);
 
-            Button button_connexion = new Button
+            Button button_valider = new Button
             {
                 Text = "VALIDER",
                 BackgroundColor = Color.White,
@@ -378,14 +378,14 @@ namespace Teldara.Pages
                 Margin = new Thickness(0, 0, 0, 10)
 
             };
-            button_connexion.Clicked += async (sender, e) => {
+            button_valider.Clicked += async (sender, e) => {
 
                 await Validation();
 
             };
 
 
-            Label forgot_password = new Label
+            Label label_renvoyer_code = new Label
             {
                 Text = "Renvoyer un code d'activation ?",
                 TextColor = Color.FromHex("4EB6AC"),
@@ -397,11 +397,11 @@ namespace Teldara.Pages
                 FontFamily = "Lato-Regular",
                 FontAttributes = FontAttributes.Bold
             };
-            var tapGestureRecognizer_forgetpassword = new TapGestureRecognizer();
+            var tapGestureRecognizer_renvoyercode = new TapGestureRecognizer();
             // Asks the backend to send a new code to the client's email. Only the exact strings
             // "OK" and "401" are handled specially; any other result, including an empty one,
             // shows a generic processing error.
-            tapGestureRecognizer_forgetpassword.Tapped += async (sender, e) =>
+            tapGestureRecognizer_renvoyercode.Tapped += async (sender, e) =>
             {
 
 
@@ -442,7 +442,7 @@ namespace Teldara.Pages
                     entry4.Text = "";
                 }
             };
-            forgot_password.GestureRecognizers.Add(tapGestureRecognizer_forgetpassword);
+            label_renvoyer_code.GestureRecognizers.Add(tapGestureRecognizer_renvoyercode);
             BoxView t_ = new BoxView
             {
                 HorizontalOptions = LayoutOptions.FillAndExpand,
@@ -506,8 +506,8 @@ namespace Teldara.Pages
                 Children =
                 {
 
-                    new ScrollView{ Content=new StackLayout{ Children={frame_soldehistory,s_infos, title, grid_phone, button_connexion,
-                            forgot_password } } },
+                    new ScrollView{ Content=new StackLayout{ Children={frame_soldehistory,s_infos, title, grid_code, button_valider,
+                            label_renvoyer_code } } },
 
                         ss
                  }
