@@ -306,23 +306,23 @@ namespace Teldara.Pages
                                         UserDialogs.Instance.ShowLoading("Vérification de votre profil ...");
                                         // This second request runs only after a successful login,
                                         // because it depends on the session that Login set up.
-                                        Client test = await manager.GetClientDetails();
+                                        Client client = await manager.GetClientDetails();
                                         UserDialogs.Instance.HideLoading();
                                         // An empty validation status means the account needs no
                                         // activation step, so the user goes straight to the main
                                         // screen.
-                                        if (String.IsNullOrEmpty(test.statutcodevalidation))
+                                        if (String.IsNullOrEmpty(client.statutcodevalidation))
                                         {
 
                                             Settings.Connexion = "oui";
-                                            Settings.PasswordChange = test.changepassword;
+                                            Settings.PasswordChange = client.changepassword;
                                             Settings.Email = myentry_email.Text;
 
                                             // Replacing MainPage discards this page, so the back
                                             // button cannot return to the sign-in screen. The
                                             // changepassword flag is passed on so the main screen
                                             // can ask for a new password.
-                                            Application.Current.MainPage = new NavigationPage(new MainPage(test.changepassword));
+                                            Application.Current.MainPage = new NavigationPage(new MainPage(client.changepassword));
                                         }
                                         else
                                         {
@@ -330,20 +330,20 @@ namespace Teldara.Pages
                                             // to activation. Only the session e-mail is stored, so
                                             // Settings.Connexion stays unset until activation is
                                             // done.
-                                            if(test.statutcodevalidation != "1")
+                                            if(client.statutcodevalidation != "1")
                                             {
 
                                                 Settings.Email = myentry_email.Text;
-                                                Application.Current.MainPage = new NavigationPage(new ActivationPage(test));
+                                                Application.Current.MainPage = new NavigationPage(new ActivationPage(client));
                                             }
                                             else
                                             {
                                                 // A status of "1" is treated like an empty status:
                                                 // the session is saved and the main screen opens.
                                                 Settings.Connexion = "oui";
-                                                Settings.PasswordChange = test.changepassword;
+                                                Settings.PasswordChange = client.changepassword;
                                                 Settings.Email = myentry_email.Text;
-                                                Application.Current.MainPage = new NavigationPage(new MainPage(test.changepassword));
+                                                Application.Current.MainPage = new NavigationPage(new MainPage(client.changepassword));
                                             }
 
                                         }

@@ -27,7 +27,7 @@ namespace Teldara.Pages
         private ImageEntry myentry_prenom;
         private ImageEntry myentry_nom;
         private ImageEntry myentry_confirm_password;
-        private Image image_unselected_1;
+        private Image image_check_cgu;
         private Label compte_deja;
         private Button s_inscrire;
         public InscriptionPage()
@@ -256,7 +256,7 @@ namespace Teldara.Pages
 
             // The checkbox starts unticked. "unmark.png" and "mark.png" are the two states
             // compared by the tap handler and the sign-up flow.
-            image_unselected_1 = new Image()
+            image_check_cgu = new Image()
             {
                 Source = "unmark.png",
                 HeightRequest = 20,
@@ -280,13 +280,13 @@ namespace Teldara.Pages
                 Margin = new Thickness(0, 10,0, 0),
                 Children =
                 {
-                    image_unselected_1,
+                    image_check_cgu,
                     cgu
                 }
             };
 
 
-            TapGestureRecognizer checkUnselected_gest_1 = new TapGestureRecognizer();
+            TapGestureRecognizer tap_check_cgu = new TapGestureRecognizer();
 
 
             TapGestureRecognizer tgcgu = new TapGestureRecognizer();
@@ -303,23 +303,23 @@ namespace Teldara.Pages
 
 
 
-            checkUnselected_gest_1.Tapped += (sender, e) =>
+            tap_check_cgu.Tapped += (sender, e) =>
             {
                 // The image file name is the only record of the terms checkbox state. The cast
                 // reads the file name back, so it works only while Source is a FileImageSource set
                 // from a plain file name, as every assignment in this class does.
-                if ((string)(FileImageSource)image_unselected_1.Source == "mark.png")
+                if ((string)(FileImageSource)image_check_cgu.Source == "mark.png")
                 {
-                    image_unselected_1.Source = "unmark.png";
+                    image_check_cgu.Source = "unmark.png";
                 }
                 else
                 {
-                    image_unselected_1.Source = "mark.png";
+                    image_check_cgu.Source = "mark.png";
                 }
             };
 
 
-            image_unselected_1.GestureRecognizers.Add(checkUnselected_gest_1);
+            image_check_cgu.GestureRecognizers.Add(tap_check_cgu);
 
             // Only the entry fields sit in the ScrollView. The title, logo, terms row, button and
             // login link stay outside it.
@@ -423,11 +423,11 @@ namespace Teldara.Pages
                                             // the connectivity check. The return then ends this
                                             // outer call, so the account is never created twice
                                             // from one tap.
-                                            if ((string)(FileImageSource)image_unselected_1.Source != "mark.png")
+                                            if ((string)(FileImageSource)image_check_cgu.Source != "mark.png")
                                             {
                                                 if (await DisplayAlert("", "Veuillez accepter les CGU & CGV pour continuer.", "J'accepte", "Retour"))
                                                 {
-                                                    image_unselected_1.Source = "mark.png";
+                                                    image_check_cgu.Source = "mark.png";
                                                     await button_inscription();
                                                 }
                                                 return;

@@ -664,8 +664,8 @@ namespace Teldara.Pages
 			{
 				decimal total = 0;
 
-				var a = new BackEnd();
-				var transactions = await a.MesTransactionListe();
+				var db = new BackEnd();
+				var transactions = await db.MesTransactionListe();
 				var ci = new CultureInfo(CultureInfo.CurrentCulture.ToString());
 
 				// A null result from MesTransactionListe is treated as an expired session: the

@@ -18,7 +18,7 @@ namespace Teldara.Pages
         Utils.ImageEntry myentry_password;
         public ReconnectPage()
         {
-            var forgetlabel = new Label
+            var titlelabel = new Label
             {
                 BackgroundColor = Color.Transparent,
                 HorizontalOptions = LayoutOptions.CenterAndExpand,
@@ -143,7 +143,7 @@ namespace Teldara.Pages
                 HeightRequest = 230,
                 Padding = new Thickness(5, 2),
                 Spacing = 3,
-                Children = { forgetlabel ,myentry_email, myentry_password, gridbutton}
+                Children = { titlelabel ,myentry_email, myentry_password, gridbutton}
             };
 
             var frame = new Frame
