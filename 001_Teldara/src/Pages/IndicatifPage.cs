@@ -112,10 +112,10 @@ namespace Teldara.Pages
             {
                 // The loading dialog must be hidden on both paths, or it stays over the page.
                 UserDialogs.Instance.ShowLoading("Chargement des données ...");
-                var objectTest = new BackEnd();
+                var backend = new BackEnd();
                 // Both the names and the phone-code sources are fetched and combined into the
                 // grouped list that ItemsSource expects.
-                var retVal = await objectTest.DownloadIndicatifsAsync(Settings.CountryLink + "/names.json", Settings.CountryLink + "/phone.json");
+                var retVal = await backend.DownloadIndicatifsAsync(Settings.CountryLink + "/names.json", Settings.CountryLink + "/phone.json");
 
                 refreshList.ItemsSource = retVal;
 
